@@ -305,6 +305,8 @@ public class GameOverManager : MonoBehaviour {
     {
     }
 
+    void disableBlackBecauseICannotPress() { Manager.instance.blackFade.gameObject.SetActive(false); }
+
     
 
     void updateCandle()

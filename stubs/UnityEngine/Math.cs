@@ -1,0 +1,218 @@
+// Stand-in for the Unity engine: the value types (Vector2, Vector3, Quaternion, Color) and Mathf.
+using System;
+using System.Globalization;
+
+namespace UnityEngine {
+
+	public struct Vector2 : IEquatable<Vector2> {
+		public float x;
+		public float y;
+
+		public Vector2(float x, float y) { this.x = x; this.y = y; }
+
+		public static Vector2 zero { get { return new Vector2(0f, 0f); } }
+		public static Vector2 one { get { return new Vector2(1f, 1f); } }
+		public static Vector2 up { get { return new Vector2(0f, 1f); } }
+		public static Vector2 down { get { return new Vector2(0f, -1f); } }
+		public static Vector2 left { get { return new Vector2(-1f, 0f); } }
+		public static Vector2 right { get { return new Vector2(1f, 0f); } }
+
+		public float magnitude { get { return (float)Math.Sqrt(x * x + y * y); } }
+		public float sqrMagnitude { get { return x * x + y * y; } }
+
+		public static float Distance(Vector2 a, Vector2 b) { return (a - b).magnitude; }
+		public static Vector2 Lerp(Vector2 a, Vector2 b, float t) {
+			t = Mathf.Clamp01(t);
+			return new Vector2(a.x + (b.x - a.x) * t, a.y + (b.y - a.y) * t);
+		}
+
+		public static Vector2 operator +(Vector2 a, Vector2 b) { return new Vector2(a.x + b.x, a.y + b.y); }
+		public static Vector2 operator -(Vector2 a, Vector2 b) { return new Vector2(a.x - b.x, a.y - b.y); }
+		public static Vector2 operator -(Vector2 a) { return new Vector2(-a.x, -a.y); }
+		public static Vector2 operator *(Vector2 a, float d) { return new Vector2(a.x * d, a.y * d); }
+		public static Vector2 operator *(float d, Vector2 a) { return new Vector2(a.x * d, a.y * d); }
+		public static Vector2 operator /(Vector2 a, float d) { return new Vector2(a.x / d, a.y / d); }
+		// As in Unity: equal when closer than 1e-5.
+		public static bool operator ==(Vector2 a, Vector2 b) { return (a - b).sqrMagnitude < 9.99999944E-11f; }
+		public static bool operator !=(Vector2 a, Vector2 b) { return !(a == b); }
+
+		public static implicit operator Vector3(Vector2 v) { return new Vector3(v.x, v.y, 0f); }
+		public static implicit operator Vector2(Vector3 v) { return new Vector2(v.x, v.y); }
+
+		public bool Equals(Vector2 other) { return x.Equals(other.x) && y.Equals(other.y); }
+		public override bool Equals(object other) { return other is Vector2 && Equals((Vector2)other); }
+		public override int GetHashCode() { return x.GetHashCode() ^ (y.GetHashCode() << 2); }
+		public override string ToString() {
+			return string.Format(CultureInfo.InvariantCulture, "({0:F2}, {1:F2})", x, y);
+		}
+	}
+
+	public struct Vector3 : IEquatable<Vector3> {
+		public float x;
+		public float y;
+		public float z;
+
+		public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
+		public Vector3(float x, float y) { this.x = x; this.y = y; this.z = 0f; }
+
+		public static Vector3 zero { get { return new Vector3(0f, 0f, 0f); } }
+		public static Vector3 one { get { return new Vector3(1f, 1f, 1f); } }
+		public static Vector3 up { get { return new Vector3(0f, 1f, 0f); } }
+		public static Vector3 down { get { return new Vector3(0f, -1f, 0f); } }
+		public static Vector3 left { get { return new Vector3(-1f, 0f, 0f); } }
+		public static Vector3 right { get { return new Vector3(1f, 0f, 0f); } }
+		public static Vector3 forward { get { return new Vector3(0f, 0f, 1f); } }
+		public static Vector3 back { get { return new Vector3(0f, 0f, -1f); } }
+
+		public float magnitude { get { return (float)Math.Sqrt(x * x + y * y + z * z); } }
+		public float sqrMagnitude { get { return x * x + y * y + z * z; } }
+
+		public static float Distance(Vector3 a, Vector3 b) { return (a - b).magnitude; }
+		public static Vector3 Lerp(Vector3 a, Vector3 b, float t) {
+			t = Mathf.Clamp01(t);
+			return new Vector3(a.x + (b.x - a.x) * t, a.y + (b.y - a.y) * t, a.z + (b.z - a.z) * t);
+		}
+		public static Vector3 Scale(Vector3 a, Vector3 b) { return new Vector3(a.x * b.x, a.y * b.y, a.z * b.z); }
+
+		public static Vector3 operator +(Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
+		public static Vector3 operator -(Vector3 a, Vector3 b) { return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z); }
+		public static Vector3 operator -(Vector3 a) { return new Vector3(-a.x, -a.y, -a.z); }
+		public static Vector3 operator *(Vector3 a, float d) { return new Vector3(a.x * d, a.y * d, a.z * d); }
+		public static Vector3 operator *(float d, Vector3 a) { return new Vector3(a.x * d, a.y * d, a.z * d); }
+		public static Vector3 operator /(Vector3 a, float d) { return new Vector3(a.x / d, a.y / d, a.z / d); }
+		public static bool operator ==(Vector3 a, Vector3 b) { return (a - b).sqrMagnitude < 9.99999944E-11f; }
+		public static bool operator !=(Vector3 a, Vector3 b) { return !(a == b); }
+
+		public bool Equals(Vector3 other) { return x.Equals(other.x) && y.Equals(other.y) && z.Equals(other.z); }
+		public override bool Equals(object other) { return other is Vector3 && Equals((Vector3)other); }
+		public override int GetHashCode() { return x.GetHashCode() ^ (y.GetHashCode() << 2) ^ (z.GetHashCode() >> 2); }
+		public override string ToString() {
+			return string.Format(CultureInfo.InvariantCulture, "({0:F2}, {1:F2}, {2:F2})", x, y, z);
+		}
+	}
+
+	public struct Quaternion : IEquatable<Quaternion> {
+		public float x;
+		public float y;
+		public float z;
+		public float w;
+
+		public Quaternion(float x, float y, float z, float w) { this.x = x; this.y = y; this.z = z; this.w = w; }
+
+		public static Quaternion identity { get { return new Quaternion(0f, 0f, 0f, 1f); } }
+
+		// Unity's convention: a rotation of z degrees around z, then x around x, then y around y.
+		public static Quaternion Euler(float x, float y, float z) {
+			double hx = x * Mathf.Deg2Rad * 0.5, hy = y * Mathf.Deg2Rad * 0.5, hz = z * Mathf.Deg2Rad * 0.5;
+			Quaternion qx = new Quaternion((float)Math.Sin(hx), 0f, 0f, (float)Math.Cos(hx));
+			Quaternion qy = new Quaternion(0f, (float)Math.Sin(hy), 0f, (float)Math.Cos(hy));
+			Quaternion qz = new Quaternion(0f, 0f, (float)Math.Sin(hz), (float)Math.Cos(hz));
+			return qy * qx * qz;
+		}
+		public static Quaternion Euler(Vector3 euler) { return Euler(euler.x, euler.y, euler.z); }
+
+		// Angles in degrees, each in [0, 360).
+		public Vector3 eulerAngles {
+			get {
+				double sx = 2.0 * (w * x - y * z);
+				if (sx > 1.0) sx = 1.0; else if (sx < -1.0) sx = -1.0;
+				double ax = Math.Asin(sx);
+				double ay = Math.Atan2(2.0 * (w * y + x * z), 1.0 - 2.0 * (x * x + y * y));
+				double az = Math.Atan2(2.0 * (w * z + x * y), 1.0 - 2.0 * (x * x + z * z));
+				return new Vector3(Wrap(ax), Wrap(ay), Wrap(az));
+			}
+			set { this = Euler(value); }
+		}
+
+		static float Wrap(double radians) {
+			double d = radians * (180.0 / Math.PI) % 360.0;
+			if (d < 0) d += 360.0;
+			if (d >= 359.9999) d = 0;
+			return (float)d;
+		}
+
+		public static Quaternion operator *(Quaternion a, Quaternion b) {
+			return new Quaternion(
+				a.w * b.x + a.x * b.w + a.y * b.z - a.z * b.y,
+				a.w * b.y + a.y * b.w + a.z * b.x - a.x * b.z,
+				a.w * b.z + a.z * b.w + a.x * b.y - a.y * b.x,
+				a.w * b.w - a.x * b.x - a.y * b.y - a.z * b.z);
+		}
+		public static bool operator ==(Quaternion a, Quaternion b) {
+			return Math.Abs(a.x * b.x + a.y * b.y + a.z * b.z + a.w * b.w) > 0.999999f;
+		}
+		public static bool operator !=(Quaternion a, Quaternion b) { return !(a == b); }
+
+		public bool Equals(Quaternion o) { return x.Equals(o.x) && y.Equals(o.y) && z.Equals(o.z) && w.Equals(o.w); }
+		public override bool Equals(object other) { return other is Quaternion && Equals((Quaternion)other); }
+		public override int GetHashCode() { return x.GetHashCode() ^ (y.GetHashCode() << 2) ^ (z.GetHashCode() >> 2) ^ (w.GetHashCode() >> 1); }
+		public override string ToString() {
+			return string.Format(CultureInfo.InvariantCulture, "({0:F5}, {1:F5}, {2:F5}, {3:F5})", x, y, z, w);
+		}
+	}
+
+	public struct Color : IEquatable<Color> {
+		public float r;
+		public float g;
+		public float b;
+		public float a;
+
+		public Color(float r, float g, float b, float a) { this.r = r; this.g = g; this.b = b; this.a = a; }
+		public Color(float r, float g, float b) { this.r = r; this.g = g; this.b = b; this.a = 1f; }
+
+		public static Color red { get { return new Color(1f, 0f, 0f, 1f); } }
+		public static Color green { get { return new Color(0f, 1f, 0f, 1f); } }
+		public static Color blue { get { return new Color(0f, 0f, 1f, 1f); } }
+		public static Color white { get { return new Color(1f, 1f, 1f, 1f); } }
+		public static Color black { get { return new Color(0f, 0f, 0f, 1f); } }
+		public static Color grey { get { return new Color(0.5f, 0.5f, 0.5f, 1f); } }
+		public static Color gray { get { return new Color(0.5f, 0.5f, 0.5f, 1f); } }
+		public static Color clear { get { return new Color(0f, 0f, 0f, 0f); } }
+
+		// As in Unity: compared like Vector4s, equal when closer than 1e-5.
+		public static bool operator ==(Color p, Color q) {
+			float dr = p.r - q.r, dg = p.g - q.g, db = p.b - q.b, da = p.a - q.a;
+			return dr * dr + dg * dg + db * db + da * da < 9.99999944E-11f;
+		}
+		public static bool operator !=(Color p, Color q) { return !(p == q); }
+
+		public bool Equals(Color o) { return r.Equals(o.r) && g.Equals(o.g) && b.Equals(o.b) && a.Equals(o.a); }
+		public override bool Equals(object other) { return other is Color && Equals((Color)other); }
+		public override int GetHashCode() { return r.GetHashCode() ^ (g.GetHashCode() << 2) ^ (b.GetHashCode() >> 2) ^ (a.GetHashCode() >> 1); }
+		public override string ToString() {
+			return string.Format(CultureInfo.InvariantCulture, "RGBA({0:F3}, {1:F3}, {2:F3}, {3:F3})", r, g, b, a);
+		}
+	}
+
+	public static class Mathf {
+		public const float PI = (float)Math.PI;
+		public const float Deg2Rad = (float)(Math.PI / 180.0);
+		public const float Rad2Deg = (float)(180.0 / Math.PI);
+		public const float Infinity = float.PositiveInfinity;
+
+		public static float Abs(float f) { return Math.Abs(f); }
+		public static int Abs(int i) { return Math.Abs(i); }
+		public static float Sign(float f) { return f >= 0f ? 1f : -1f; }
+		public static float Floor(float f) { return (float)Math.Floor(f); }
+		public static int FloorToInt(float f) { return (int)Math.Floor(f); }
+		public static float Ceil(float f) { return (float)Math.Ceiling(f); }
+		public static int CeilToInt(float f) { return (int)Math.Ceiling(f); }
+		// Halves go to the even number, as in Unity.
+		public static float Round(float f) { return (float)Math.Round(f); }
+		public static int RoundToInt(float f) { return (int)Math.Round(f); }
+		public static float Sqrt(float f) { return (float)Math.Sqrt(f); }
+		public static float Sin(float f) { return (float)Math.Sin(f); }
+		public static float Cos(float f) { return (float)Math.Cos(f); }
+		public static float Min(float a, float b) { return a < b ? a : b; }
+		public static int Min(int a, int b) { return a < b ? a : b; }
+		public static float Max(float a, float b) { return a > b ? a : b; }
+		public static int Max(int a, int b) { return a > b ? a : b; }
+		public static float Clamp(float value, float min, float max) { return value < min ? min : value > max ? max : value; }
+		public static int Clamp(int value, int min, int max) { return value < min ? min : value > max ? max : value; }
+		public static float Clamp01(float value) { return value < 0f ? 0f : value > 1f ? 1f : value; }
+		public static float Lerp(float a, float b, float t) { return a + (b - a) * Clamp01(t); }
+		public static bool Approximately(float a, float b) {
+			return Math.Abs(b - a) < Math.Max(1E-06f * Math.Max(Math.Abs(a), Math.Abs(b)), float.Epsilon * 8f);
+		}
+	}
+}

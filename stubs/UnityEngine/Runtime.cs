@@ -1,0 +1,191 @@
+// Stand-in for the Unity engine: Time, Debug, Application, PlayerPrefs (kept in a text file),
+// Input (no keyboard on the host), QualitySettings, SystemInfo, Resources, WWW.EscapeURL and
+// UnityEngine.SceneManagement.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Net.NetworkInformation;
+using System.Text;
+
+namespace UnityEngine {
+
+	public static class Time {
+		static float s_TimeScale = 1f;
+		static float s_FixedDeltaTime = 0.02f;
+
+		// Game time: scaled by timeScale; inside FixedUpdate, the time of the fixed step.
+		public static float time { get { return (float)Engine.CurrentTime; } }
+		public static float deltaTime { get { return Engine.inFixedStep ? s_FixedDeltaTime : Engine.deltaTime; } }
+		public static float unscaledTime { get { return (float)Engine.realTime; } }
+		public static float unscaledDeltaTime { get { return Engine.unscaledDeltaTime; } }
+		public static int frameCount { get { return Engine.frameCount; } }
+
+		public static float timeScale {
+			get { return s_TimeScale; }
+			set {
+				if (value < 0f || value > 100f) { Debug.LogError("Time.timeScale is out of range. The value must be between 0.0 and 100.0."); return; }
+				s_TimeScale = value;
+			}
+		}
+
+		public static float fixedDeltaTime {
+			get { return s_FixedDeltaTime; }
+			set { if (value > 0f) s_FixedDeltaTime = value; }
+		}
+
+		internal static void ResetSettings() { s_TimeScale = 1f; s_FixedDeltaTime = 0.02f; }
+	}
+
+	// One line on standard output per message.
+	public static class Debug {
+		public static void Log(object message) { Console.Out.WriteLine(Text(message)); }
+		public static void LogWarning(object message) { Console.Out.WriteLine("Warning: " + Text(message)); }
+		public static void LogError(object message) { Console.Out.WriteLine("Error: " + Text(message)); }
+		static string Text(object message) { return message == null ? "Null" : message.ToString(); }
+	}
+
+	public enum NetworkReachability { NotReachable = 0, ReachableViaCarrierDataNetwork = 1, ReachableViaLocalAreaNetwork = 2 }
+
+	public static class Application {
+		public static string version { get { return "1.0"; } }
+		public static int targetFrameRate = -1;
+
+		// Loads scene `index` at the end of the current frame (see Host.LoadScene).
+		public static void LoadLevel(int index) { Engine.pendingLevel = index; }
+
+		// Nothing is opened; the URL is printed.
+		public static void OpenURL(string url) { Console.Out.WriteLine("OpenURL: " + url); }
+
+		// Reachable when this machine has a network interface up other than loopback.
+		public static NetworkReachability internetReachability {
+			get {
+				try {
+					foreach (NetworkInterface ni in NetworkInterface.GetAllNetworkInterfaces()) {
+						if (ni.OperationalStatus == OperationalStatus.Up && ni.NetworkInterfaceType != NetworkInterfaceType.Loopback)
+							return NetworkReachability.ReachableViaLocalAreaNetwork;
+					}
+				} catch (Exception) { }
+				return NetworkReachability.NotReachable;
+			}
+		}
+	}
+
+	// Ints, floats and strings by key. With Host.PrefsPath set they are kept in that file, one
+	// line per key ("i", "f" or "s", tab, key, tab, value; tabs, newlines and backslashes escaped),
+	// rewritten on every change.
+	public static class PlayerPrefs {
+		static readonly Dictionary<string, object> values = new Dictionary<string, object>();
+		internal static string path;
+
+		public static int GetInt(string key) { return GetInt(key, 0); }
+		public static int GetInt(string key, int defaultValue) {
+			object v;
+			return values.TryGetValue(key, out v) && v is int ? (int)v : defaultValue;
+		}
+		public static float GetFloat(string key) { return GetFloat(key, 0f); }
+		public static float GetFloat(string key, float defaultValue) {
+			object v;
+			return values.TryGetValue(key, out v) && v is float ? (float)v : defaultValue;
+		}
+		public static string GetString(string key) { return GetString(key, ""); }
+		public static string GetString(string key, string defaultValue) {
+			object v;
+			return values.TryGetValue(key, out v) && v is string ? (string)v : defaultValue;
+		}
+
+		public static void SetInt(string key, int value) { values[key] = value; Save(); }
+		public static void SetFloat(string key, float value) { values[key] = value; Save(); }
+		public static void SetString(string key, string value) { values[key] = value ?? ""; Save(); }
+
+		public static bool HasKey(string key) { return values.ContainsKey(key); }
+		public static void DeleteKey(string key) { if (values.Remove(key)) Save(); }
+		public static void DeleteAll() { values.Clear(); Save(); }
+
+		public static void Save() {
+			if (path == null) return;
+			StringBuilder sb = new StringBuilder();
+			foreach (KeyValuePair<string, object> kv in values) {
+				string kind, text;
+				if (kv.Value is int) { kind = "i"; text = ((int)kv.Value).ToString(CultureInfo.InvariantCulture); }
+				else if (kv.Value is float) { kind = "f"; text = ((float)kv.Value).ToString("R", CultureInfo.InvariantCulture); }
+				else { kind = "s"; text = (string)kv.Value; }
+				sb.Append(kind).Append('\t').Append(Escape(kv.Key)).Append('\t').Append(Escape(text)).Append('\n');
+			}
+			string dir = Path.GetDirectoryName(Path.GetFullPath(path));
+			if (!string.IsNullOrEmpty(dir)) Directory.CreateDirectory(dir);
+			string tmp = path + ".tmp";
+			File.WriteAllText(tmp, sb.ToString(), new UTF8Encoding(false));
+			File.Move(tmp, path, true);
+		}
+
+		// Forgets the cached prefs and reads them from the file (if it exists). null: none, in memory.
+		internal static void Load(string file) {
+			values.Clear();
+			path = file;
+			if (file == null || !File.Exists(file)) return;
+			foreach (string line in File.ReadAllLines(file, Encoding.UTF8)) {
+				string[] parts = line.Split('\t');
+				if (parts.Length != 3) continue;
+				string key = Unescape(parts[1]), text = Unescape(parts[2]);
+				int i; float f;
+				if (parts[0] == "i" && int.TryParse(text, NumberStyles.Integer, CultureInfo.InvariantCulture, out i)) values[key] = i;
+				else if (parts[0] == "f" && float.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out f)) values[key] = f;
+				else if (parts[0] == "s") values[key] = text;
+			}
+		}
+
+		static string Escape(string s) {
+			return s.Replace("\\", "\\\\").Replace("\t", "\\t").Replace("\n", "\\n").Replace("\r", "\\r");
+		}
+
+		static string Unescape(string s) {
+			if (s.IndexOf('\\') < 0) return s;
+			StringBuilder sb = new StringBuilder();
+			for (int i = 0; i < s.Length; i++) {
+				char c = s[i];
+				if (c == '\\' && i + 1 < s.Length) {
+					char n = s[++i];
+					sb.Append(n == 't' ? '\t' : n == 'n' ? '\n' : n == 'r' ? '\r' : n);
+				} else sb.Append(c);
+			}
+			return sb.ToString();
+		}
+	}
+
+	public enum KeyCode { None = 0, Backspace = 8, Tab = 9, Return = 13, Escape = 27, Space = 32, C = 99, UpArrow = 273, DownArrow = 274, RightArrow = 275, LeftArrow = 276 }
+
+	// The host has no keyboard: no key is ever down.
+	public static class Input {
+		public static bool GetKey(KeyCode key) { return false; }
+		public static bool GetKeyDown(KeyCode key) { return false; }
+		public static bool GetKeyUp(KeyCode key) { return false; }
+	}
+
+	public enum QualityLevel { Fastest = 0, Fast = 1, Simple = 2, Good = 3, Beautiful = 4, Fantastic = 5 }
+
+	public static class QualitySettings {
+		public static QualityLevel currentLevel = QualityLevel.Good;
+	}
+
+	public static class SystemInfo {
+		public static string deviceModel { get { return "PC"; } }
+	}
+
+	public static class Resources {
+		public static void UnloadUnusedAssets() { }
+	}
+
+	public class WWW {
+		// URL-encodes as Unity does: UTF-8 percent escapes, spaces as '+'.
+		public static string EscapeURL(string s) {
+			return Uri.EscapeDataString(s ?? "").Replace("%20", "+");
+		}
+	}
+}
+
+namespace UnityEngine.SceneManagement {
+	public static class SceneManager {
+		public static void LoadScene(int sceneBuildIndex) { Application.LoadLevel(sceneBuildIndex); }
+	}
+}
