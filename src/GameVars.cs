@@ -881,8 +881,9 @@ public string stationUnlockWeaponName;
 		Manager.instance.statProperties.headshots.text = "" + overAllHeadshots;
 		Manager.instance.statProperties.birthdays.text = "" + PlayerPrefs.GetInt(saveFileName+"howOldAreYou");
 		Manager.instance.statProperties.bestScore.text = "" + PlayerPrefs.GetInt("highScore"+ saveFileName);
-		// overAllBestStation is used as an index into stationNames.
-		Manager.instance.statProperties.bestStation.text = "" + Station.instance.stationNames[overAllBestStation];
+		// overAllBestStation counts from 1 (CURRENT_STATION_NUM) and stationNames from 0; before
+		// any station the first name shows.
+		Manager.instance.statProperties.bestStation.text = "" + Station.instance.stationNames[Mathf.Max(overAllBestStation - 1, 0)];
 		Manager.instance.statProperties.survivorSaved.text = "" + overAllSurvivor;
 		Manager.instance.statProperties.ducksGeted.text = "" + overAllBadges;
 		SoundSystem.instance.playAudioClip(SoundSystem.instance.soundTabClick, 1f,false);

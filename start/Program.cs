@@ -80,6 +80,14 @@ public static class Game
 	public static void Start(string prefsPath)
 	{
 		Host.Reset();
+		// A start is a new process: the game's static fields begin at their defaults again (else
+		// sponsor.isOnGame, left true by a previous start, keeps scene 0 from loading the game).
+		sponsor.isOnGame = false;
+		sponsor.hasInternetConnection = false;
+		GameVars.isDoneInjectTutorial = false;
+		GameVars.gameOverCount = 0;
+		Manager.isMute = false;
+		SoundZombyManager.bagongSakayCounter = 0;
 		Host.PrefsPath = prefsPath;
 		Scenes.Register();
 		Host.LoadScene(0);

@@ -40,6 +40,7 @@ public static class Scene1
 		GoogleMobileAdsDemoScript adMob = Make.Obj("AdMob").Add<GoogleMobileAdsDemoScript>();
 		Make.Obj("UnityAds").Add<UnityAds>();
 		Make.Obj("VungleAds").Add<VungleAds>();
+		Make.Obj("InternetChecker").Add<InternetChecker>();
 		Make.Obj("DontDestroyOnLoadLorravel").Add<DontDestroyOnLoadLorravel>();
 
 		// ---------------------------------------------------------------- world
@@ -460,7 +461,8 @@ public static class Scene1
 		upgrades.meeleeWeapons = new GameObject[3];
 		for (int k = 0; k < 3; k++) upgrades.meeleeWeapons[k] = Make.Obj("bat_" + Data.CharacterNames[k], shop, false);
 
-		upgrades.warningNoMoneyText = Make.Warning(shop, "warningNoMoney");
+		// Also shown over the characters and ticket screens (CharacterManager, BuyTicketManager).
+		upgrades.warningNoMoneyText = Make.Warning(canvas, "warningNoMoney");
 		Label(upgrades.warningNoMoneyText, "NOT ENOUGH DUCKS!");
 		upgrades.rewardNotify = Make.Warning(shop, "rewardNotify");
 		upgrades.rewardTextVal = Make.Txt(upgrades.rewardNotify, "reward");
@@ -486,6 +488,11 @@ public static class Scene1
 		u.unlockWindow = Make.Obj("unlockWindow", slot, false);
 		u.maxText1 = Make.Txt(u.unlockWindow, "maxText1", "MAX", false).gameObject;
 		u.maxText2 = Make.Txt(u.unlockWindow, "maxText2", "MAX", false).gameObject;
+		// Each price sits on its upgrade button, hidden with it at MAX.
+		u.buttonUpgrade1 = Make.Obj("buttonUpgrade1", u.unlockWindow);
+		u.fireCostText = Make.Txt(u.buttonUpgrade1, "fireCostText");
+		u.buttonUpgrade2 = Make.Obj("buttonUpgrade2", u.unlockWindow);
+		u.magCostText = Make.Txt(u.buttonUpgrade2, "magCostText");
 		Make.FillValue(u, u.unlockWindow);
 	}
 
@@ -497,6 +504,8 @@ public static class Scene1
 		u.unlockButton = Make.Obj("unlockButton", u.lockWindow);
 		u.unlockWindow = Make.Obj("unlockWindow", slot, false);
 		u.MAX = Make.Txt(u.unlockWindow, "MAX", "MAX", false).gameObject;
+		u.upgradeButton = Make.Obj("upgradeButton", u.unlockWindow);
+		u.priceTxt = Make.Txt(u.upgradeButton, "priceTxt");
 		Make.FillValue(u, u.unlockWindow);
 	}
 
@@ -679,12 +688,7 @@ public static class Scene1
 		station.samp_stagenum = 0;
 		station.FIRST_HINTO = 30;
 		station.delayTimeOnStationBeforeDoorOpen = 12f;
-		// One more name than stations: after the ending, the best station reached is 15
-		// (TrainBox.openDoor sets CURRENT_STATION_NUM to 14 + 1; MainMenuManager shows the medal
-		// for 15), and GameVars.showStatsScreen reads stationNames[overAllBestStation].
-		station.stationNames = new string[Data.StationNames.Length + 1];
-		Data.StationNames.CopyTo(station.stationNames, 0);
-		station.stationNames[Data.StationNames.Length] = Data.StationNames[Data.EndingStation];
+		station.stationNames = (string[])Data.StationNames.Clone();
 
 		// Skies, from morning (stations 0-1) to night (11 on).
 		string[] skies = new string[] { "skyMorning", "skyNoon", "skyAfternoon", "skySunset", "skyNight" };

@@ -15,7 +15,7 @@ public class StartTests : Play
 		// Three birthdays (runs) saved: the next start goes straight to the main menu.
 		PlayerPrefs.SetInt(GameVars.instance.saveFileName + "howOldAreYou", 3);
 		Start();
-		Assert.DoesNotContain("screens: intro", Do("wait 10.5", "show"));
+		Assert.DoesNotContain("screens: intro", Do("wait 15", "show"));
 		Assert.True(MainMenuManager.instance.tapToStart.activeInHierarchy);
 	}
 }

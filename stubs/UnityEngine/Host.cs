@@ -41,8 +41,13 @@ namespace UnityEngine {
 		}
 
 		// Forgets all engine state: objects (they all become destroyed), registered scenes, invokes,
-		// time, timeScale, PlayerPrefs cache and path, Tick listeners, fades, sounds, physics layers.
-		public static void Reset() { Engine.Reset(); }
+		// time, timeScale, PlayerPrefs cache and path, Tick listeners, fades, sounds, physics layers,
+		// NoNetwork.
+		public static void Reset() { NoNetwork = false; Engine.Reset(); }
+
+		// Set only by tests, to play with no network: Application.internetReachability then reports
+		// NotReachable.
+		public static bool NoNetwork;
 
 		// The PlayerPrefs file; setting it (re)loads the prefs from it. null: in memory only.
 		public static string PrefsPath {

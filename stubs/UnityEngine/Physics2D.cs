@@ -3,7 +3,9 @@
 // Each fixed step (Physics2D.Simulate, called by the frame loop after FixedUpdate) moves the dynamic
 // bodies by gravity and velocity, finds the overlapping collider pairs (axis-aligned boxes, swept
 // over the step so a fast body cannot pass through a thin one) and sends OnTriggerEnter2D/Stay2D/
-// Exit2D or OnCollisionEnter2D. There is no collision response: bodies pass through each other.
+// Exit2D or OnCollisionEnter2D. The only collision response: a dynamic body stops against a solid
+// collider that has no body (the floor, walls), as with a material of no bounce and no friction;
+// other bodies pass through each other. A body whose object is deactivated loses its motion.
 using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
@@ -12,7 +14,7 @@ namespace UnityEngine {
 
 	public enum ForceMode2D { Force = 0, Impulse = 1 }
 
-	public class Rigidbody2D : Component {
+	public class Rigidbody2D : Behaviour {
 		public float mass = 1f;
 		public float gravityScale = 1f;
 		public bool isKinematic;   // kinematic: not moved by gravity, velocity or forces; still detects contacts
@@ -23,6 +25,9 @@ namespace UnityEngine {
 		public float angularVelocity { get { return m_AngularVelocity; } set { m_AngularVelocity = value; } } // degrees per second
 
 		float Mass { get { return mass > 0f ? mass : 1f; } }
+
+		// Out of the simulation (object deactivated): the body is gone, and with it its motion.
+		internal override void EngineDisable() { m_Velocity = new Vector2(0f, 0f); m_AngularVelocity = 0f; }
 
 		public void AddForce(Vector2 force) { AddForce(force, ForceMode2D.Force); }
 
@@ -169,6 +174,7 @@ namespace UnityEngine {
 
 			// 2. Collect the colliders that take part.
 			var shapes = new List<Shape>();
+			var byCollider = new Dictionary<Collider2D, Shape>(ReferenceEqualityComparer.Instance);
 			foreach (Collider2D c in Object.FindObjectsOfType(typeof(Collider2D))) {
 				if (!Live(c)) continue;
 				var s = new Shape { c = c, rb = c.attachedRigidbody, go = c.gameObject };
@@ -177,6 +183,7 @@ namespace UnityEngine {
 				Vector2 d;
 				if (s.rb != null && moved.TryGetValue(s.rb, out d)) s.delta = d;
 				shapes.Add(s);
+				byCollider[c] = s;
 			}
 
 			// 3. Find the overlapping pairs.
@@ -192,6 +199,14 @@ namespace UnityEngine {
 					if (!Overlaps(a, b)) continue;
 					found.Add(new Contact { a = a.c, b = b.c, trigger = a.c.isTrigger || b.c.isTrigger });
 				}
+			}
+
+			// A dynamic body that moved into a solid collider without a body is set back against
+			// its side and stops across it.
+			foreach (Contact f in found) {
+				if (f.trigger) continue;
+				Shape a = byCollider[f.a], b = byCollider[f.b];
+				if (b.rb == null) Stop(a, b); else if (a.rb == null) Stop(b, a);
 			}
 
 			// 4. Send the messages and keep the new contact state.
@@ -237,6 +252,25 @@ namespace UnityEngine {
 					Send(f.b, "OnCollisionEnter2D", new Collision2D { collider = f.a, otherCollider = f.b, rigidbody = ra, otherRigidbody = rb });
 				}
 			}
+		}
+
+		// Where the body's box was at the start of the step tells the side it came from.
+		static void Stop(Shape s, Shape wall) {
+			if (s.rb.isKinematic) return;
+			Vector2 start = new Vector2(s.center.x - s.delta.x, s.center.y - s.delta.y);
+			float dx = 0f, dy = 0f;
+			const float e = 1e-4f;
+			if (start.y - s.half.y >= wall.center.y + wall.half.y - e) dy = wall.center.y + wall.half.y + s.half.y - s.center.y;
+			else if (start.y + s.half.y <= wall.center.y - wall.half.y + e) dy = wall.center.y - wall.half.y - s.half.y - s.center.y;
+			else if (start.x - s.half.x >= wall.center.x + wall.half.x - e) dx = wall.center.x + wall.half.x + s.half.x - s.center.x;
+			else if (start.x + s.half.x <= wall.center.x - wall.half.x + e) dx = wall.center.x - wall.half.x - s.half.x - s.center.x;
+			else return;
+			Transform t = s.rb.transform;
+			Vector3 p = t.position;
+			t.position = new Vector3(p.x + dx, p.y + dy, p.z);
+			s.center = new Vector2(s.center.x + dx, s.center.y + dy);
+			if (dy != 0f) s.rb.velocity = new Vector2(s.rb.velocity.x, 0f);
+			if (dx != 0f) s.rb.velocity = new Vector2(0f, s.rb.velocity.y);
 		}
 
 		static bool Dead(Collider2D c) {

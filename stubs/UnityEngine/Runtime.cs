@@ -57,9 +57,11 @@ namespace UnityEngine {
 		// Nothing is opened; the URL is printed.
 		public static void OpenURL(string url) { Console.Out.WriteLine("OpenURL: " + url); }
 
-		// Reachable when this machine has a network interface up other than loopback.
+		// Reachable when this machine has a network interface up other than loopback (and a test
+		// has not set Host.NoNetwork).
 		public static NetworkReachability internetReachability {
 			get {
+				if (Host.NoNetwork) return NetworkReachability.NotReachable;
 				try {
 					foreach (NetworkInterface ni in NetworkInterface.GetAllNetworkInterfaces()) {
 						if (ni.OperationalStatus == OperationalStatus.Up && ni.NetworkInterfaceType != NetworkInterfaceType.Loopback)
