@@ -305,7 +305,10 @@ public class GameOverManager : MonoBehaviour {
     {
     }
 
-    void disableBlackBecauseICannotPress() { Manager.instance.blackFade.gameObject.SetActive(false); }
+    void disableBlackBecauseICannotPress()
+    {
+        Manager.instance.blackFade.gameObject.SetActive(false);
+    }
 
     
 

@@ -61,6 +61,8 @@ public class RunTests : Play
 		try
 		{
 			Board();
+			// The run opens with a voice line, and its cool-down holds the next one back.
+			Assert.False(GameVars.instance.canDuterteVoice);
 			Duterte player = Duterte.instance;
 			// An enemy comes within the handgun's reach (bullets go to x 8.4).
 			Assert.True(WaitFor(() => GameObject.FindGameObjectsWithTag("enemy").Any(e => e.transform.position.x < 6f), 20));
