@@ -104,7 +104,7 @@ public static class Gameplay {
 		// ducks
 		add(Duck("duck", false), 40);
 		add(Duck("duckStation", true), 30);
-		add(Plain("duckConvSur", "duck_convSur"), 60);
+		add(Plain("duckConvSur", "duck_convSur"), 300);
 
 		// pickups
 		// One bonus weapon: BonusItem keeps the run's shuffled list of enabled weapons on itself.
