@@ -67,7 +67,7 @@ public static class Scene0
 		ellerexIntroInside inside = character.Add<ellerexIntroInside>();
 		inside.character = character;
 		inside.origPic = Make.Sprite(introObj, "origPic");
-		Make.Txt(inside.origPic, "studio", "ELLEREX GAMES");
+		Make.Txt(inside.origPic, "studio", "STUDIO SPLASH");
 		inside.sendMessageContainer = sponsorObj;
 		inside.functionName = "gotoGame";
 		inside.white = Make.Img(canvas, "white", false);

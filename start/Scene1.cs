@@ -552,7 +552,7 @@ public static class Scene1
 		GameObject credits = Make.Obj("credits", canvas, false);
 		gv.creditsScreen = credits;
 		GameObject roll = Make.Obj("roll", credits);
-		Make.Txt(roll, "text", "A game by Ellerex Games");
+		Make.Txt(roll, "text", "CREDITS");
 		MoveY move = roll.Add<MoveY>();
 		move.isLocal = true;
 		move.mainSpeed = 1f;

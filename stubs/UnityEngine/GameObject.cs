@@ -118,23 +118,6 @@ namespace UnityEngine {
 			return list.ToArray();
 		}
 
-		// Depth first, this object first; only active objects unless includeInactive.
-		public T GetComponentInChildren<T>(bool includeInactive = false) {
-			return FindInChildren<T>(m_Transform, includeInactive);
-		}
-
-		static T FindInChildren<T>(Transform t, bool includeInactive) {
-			GameObject go = t.m_GameObject;
-			if (!includeInactive && !go.activeInHierarchy) return default(T);
-			T found = go.GetComponent<T>();
-			if (found != null) return found;
-			foreach (Transform c in t.m_Children) {
-				found = FindInChildren<T>(c, includeInactive);
-				if (found != null) return found;
-			}
-			return default(T);
-		}
-
 		// --- messages ---
 
 		public void SendMessage(string methodName) { SendMessage(methodName, null, SendMessageOptions.RequireReceiver); }

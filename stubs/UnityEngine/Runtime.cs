@@ -17,9 +17,6 @@ namespace UnityEngine {
 		// Game time: scaled by timeScale; inside FixedUpdate, the time of the fixed step.
 		public static float time { get { return (float)Engine.CurrentTime; } }
 		public static float deltaTime { get { return Engine.inFixedStep ? s_FixedDeltaTime : Engine.deltaTime; } }
-		public static float unscaledTime { get { return (float)Engine.realTime; } }
-		public static float unscaledDeltaTime { get { return Engine.unscaledDeltaTime; } }
-		public static int frameCount { get { return Engine.frameCount; } }
 
 		public static float timeScale {
 			get { return s_TimeScale; }
@@ -100,9 +97,6 @@ namespace UnityEngine {
 		public static void SetFloat(string key, float value) { values[key] = value; Save(); }
 		public static void SetString(string key, string value) { values[key] = value ?? ""; Save(); }
 
-		public static bool HasKey(string key) { return values.ContainsKey(key); }
-		public static void DeleteKey(string key) { if (values.Remove(key)) Save(); }
-		public static void DeleteAll() { values.Clear(); Save(); }
 
 		public static void Save() {
 			if (path == null) return;

@@ -6,7 +6,7 @@ using System.Collections.Generic;
 
 namespace UnityEngine {
 
-	public class Transform : Component, IEnumerable {
+	public class Transform : Component {
 		internal Transform m_Parent;
 		internal readonly List<Transform> m_Children = new List<Transform>();
 		Vector3 m_LocalPosition;
@@ -35,8 +35,6 @@ namespace UnityEngine {
 			if (index < 0 || index >= m_Children.Count) throw new UnityException("Transform child out of bounds");
 			return m_Children[index];
 		}
-
-		public IEnumerator GetEnumerator() { return new List<Transform>(m_Children).GetEnumerator(); }
 
 		// A direct child by name, or a path "a/b" of names down the hierarchy (inactive ones too).
 		public Transform Find(string n) {
@@ -112,22 +110,9 @@ namespace UnityEngine {
 			get { return m_Rotation; }
 			set { m_Rotation = value; }
 		}
-		public Quaternion localRotation {
-			get { return m_Rotation; }
-			set { m_Rotation = value; }
-		}
-		public Vector3 eulerAngles {
-			get { return m_Rotation.eulerAngles; }
-			set { m_Rotation = Quaternion.Euler(value); }
-		}
-		public Vector3 localEulerAngles {
-			get { return m_Rotation.eulerAngles; }
-			set { m_Rotation = Quaternion.Euler(value); }
-		}
 
 		// Rotates by these Euler angles (degrees) around the object's own axes.
 		public void Rotate(Vector3 eulers) { m_Rotation = m_Rotation * Quaternion.Euler(eulers); }
-		public void Rotate(float x, float y, float z) { Rotate(new Vector3(x, y, z)); }
 
 		static Vector3 Divide(Vector3 v, Vector3 s) {
 			return new Vector3(s.x != 0f ? v.x / s.x : 0f, s.y != 0f ? v.y / s.y : 0f, s.z != 0f ? v.z / s.z : 0f);

@@ -8,7 +8,6 @@ namespace UnityEngine {
 	public class Renderer : Component {
 		public bool enabled = true;
 		public string sortingLayerName = "Default";
-		public int sortingOrder;
 	}
 
 	public class SpriteRenderer : Renderer {
