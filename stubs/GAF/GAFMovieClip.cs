@@ -57,16 +57,6 @@ namespace GAF.Core
 		public int spriteLayerValue = 0;
 		public bool hasIndividualMaterial = false;
 		public Color animationColorMultiplier = Color.white;
-
-		public GAFMovieClipSettings Copy()
-		{
-			GAFMovieClipSettings s = new GAFMovieClipSettings();
-			s.spriteLayerName = spriteLayerName;
-			s.spriteLayerValue = spriteLayerValue;
-			s.hasIndividualMaterial = hasIndividualMaterial;
-			s.animationColorMultiplier = animationColorMultiplier;
-			return s;
-		}
 	}
 
 	public class GAFMovieClip : MonoBehaviour
@@ -76,14 +66,12 @@ namespace GAF.Core
 		public float frameRate = 30f;
 		public GAFMovieClipSettings settings = new GAFMovieClipSettings();
 
-		// Readable state (for tests): the playing sequence, the frame the clip is on, whether it
-		// plays, whether the sequence loops, and the settings last applied by reload(). A copy
+		// Playing state: the sequence, the frame the clip is on, whether it plays and loops. A copy
 		// made by Instantiate starts without them.
 		[NonSerialized] public string currentSequence;
 		[NonSerialized] public int currentFrame;
 		[NonSerialized] public bool isPlaying;
 		[NonSerialized] public bool isLooping;
-		[NonSerialized] public GAFMovieClipSettings appliedSettings;
 
 		class FrameTrigger
 		{
@@ -128,12 +116,11 @@ namespace GAF.Core
 		}
 
 		/// <summary>
-		/// Applies the current settings (sorting layer, material, colour) to the clip.
+		/// Applies the settings (sorting layer, material, colour): nothing is drawn, so there is
+		/// nothing to apply.
 		/// </summary>
 		public void reload()
 		{
-			if (settings == null) settings = new GAFMovieClipSettings();
-			appliedSettings = settings.Copy();
 		}
 
 		/// <summary>
