@@ -110,11 +110,6 @@ namespace UnityEngine {
 			ignored[layer2 * 32 + layer1] = ignore;
 		}
 
-		public static bool GetIgnoreLayerCollision(int layer1, int layer2) {
-			CheckLayer(layer1); CheckLayer(layer2);
-			return ignored[layer1 * 32 + layer2];
-		}
-
 		static void CheckLayer(int layer) {
 			if (layer < 0 || layer > 31) throw new ArgumentOutOfRangeException("layer", "Layer numbers must be between 0 and 31.");
 		}

@@ -153,7 +153,6 @@ namespace UnityEngine {
 
 	// The host has no keyboard: no key is ever down.
 	public static class Input {
-		public static bool GetKey(KeyCode key) { return false; }
 		public static bool GetKeyDown(KeyCode key) { return false; }
 		public static bool GetKeyUp(KeyCode key) { return false; }
 	}
