@@ -21,23 +21,6 @@ public class FateTests : Play
 		return ObjectPool.instance.GetObjectForType(poolName, true, new Vector2(x, y));
 	}
 
-	// Waits in 0.25 s steps, up to seconds, until the condition holds.
-	bool WaitUntil(Func<bool> condition, float seconds)
-	{
-		for (float t = 0; t < seconds && !condition(); t += 0.25f) Do("wait 0.25");
-		return condition();
-	}
-
-	// What the game prints (Debug.Log) while the commands run.
-	string Printed(params string[] lines)
-	{
-		TextWriter console = Console.Out;
-		StringWriter printed = new StringWriter();
-		Console.SetOut(printed);
-		try { Do(lines); } finally { Console.SetOut(console); }
-		return printed.ToString();
-	}
-
 	static readonly string[,] TURNS = { { "normalModeFat", "enemyKiller" }, { "normalModeGirl", "enemyGirl" }, { "normalModeZomby1", "enemyThief" } };
 
 	[Fact]
@@ -49,23 +32,23 @@ public class FateTests : Play
 		// A police zombie ahead: a shot goes into its shield, not its life.
 		Enemy police = Place("enemyPolice", 4.5f, 2.08f).GetComponent<Enemy>();
 		Do("wait 0.3", "Duterte.fireGunDown");
-		Assert.True(WaitUntil(() => police.policeArmorVal < 25f, 2));
+		Assert.True(Until(() => police.policeArmorVal < 25f, 2));
 		Assert.Equal(2f, police.life);
 		Assert.True(police.policeShield.activeSelf);
 
 		// It notices the player, rushes in and bites: the attack drops its shield, and the attack
 		// clip's bite event takes life off the bar.
-		Assert.True(WaitUntil(() => police.ON_BITING_ZONE, 4));
+		Assert.True(Until(() => police.ON_BITING_ZONE, 4));
 		Assert.True(police.isAttacking);
 		Assert.False(police.policeShield.activeSelf);
 		Assert.Equal(0f, police.policeArmorVal);
-		Assert.True(WaitUntil(() => Duterte.instance.life < 1f, 2));
+		Assert.True(Until(() => Duterte.instance.life < 1f, 2));
 		Assert.Equal(Duterte.instance.life, Manager.instance.ui_healthBar.transform.localScale.x, 4);
 
 		// A survivor the player touches is saved.
 		Do("GameVars.removeObjectsOnGameScene");
 		Place("Survivor", 1f, -0.55f);
-		Assert.True(WaitUntil(() => GameVars.instance.survivorCount == 1, 3));
+		Assert.True(Until(() => GameVars.instance.survivorCount == 1, 3));
 		Assert.Contains("survivorCounter: 1", Do("wait 0.1", "show"));
 
 		// One a zombie bites first turns into the zombie of its kind.
@@ -74,8 +57,8 @@ public class FateTests : Play
 		string turnsInto = Enumerable.Range(0, 3).Where(i => TURNS[i, 0] == kind).Select(i => TURNS[i, 1]).Single();
 		GameObject[] before = GameObject.FindGameObjectsWithTag("enemy");
 		Place("enemyPolice", 7f, 2.08f);
-		Assert.True(WaitUntil(() => bitten.gameObject.tag == "survivorNakagat", 1));
-		Assert.True(WaitUntil(() => !bitten.gameObject.activeSelf, 2));
+		Assert.True(Until(() => bitten.gameObject.tag == "survivorNakagat", 1));
+		Assert.True(Until(() => !bitten.gameObject.activeSelf, 2));
 		Assert.Contains(GameObject.FindGameObjectsWithTag("enemy"), e => e.name == turnsInto && e.transform.position.x < 8f && !before.Contains(e));
 		Assert.Equal(1, GameVars.instance.survivorCount);
 	}
@@ -122,7 +105,7 @@ public class FateTests : Play
 		StartRun();
 		Place("Survivor", 1f, -0.55f);
 		Place("duck", 0.5f, -1.5f);
-		Assert.True(WaitUntil(() => GameVars.instance.survivorCount == 1 && GameVars.instance.st_badges == 1, 3));
+		Assert.True(Until(() => GameVars.instance.survivorCount == 1 && GameVars.instance.st_badges == 1, 3));
 		int ducksPerBadge = Station.instance.CURRENT_STATION_NUM + 1;
 
 		string printed = Printed("Manager.minusLifeMommyD 1", "wait 2");
@@ -139,14 +122,14 @@ public class FateTests : Play
 		Assert.Contains("candles1/candleNumbers1/candle (1): 1", screen);
 		Assert.Contains("newBest: NEW BEST!", screen);
 		GameOverManager over = GameOverManager.instance;
-		Assert.True(WaitUntil(() => over.survivorCounter.activeSelf, 8));
+		Assert.True(Until(() => over.survivorCounter.activeSelf, 8));
 		Assert.Contains("survivorCounter/count: = 1", Do("show"));
 		Assert.False(over.duckCounter.activeSelf || over.BUTTON_FOR_RESTART.activeSelf);
-		Assert.True(WaitUntil(() => over.duckCounter.activeSelf, 2));
+		Assert.True(Until(() => over.duckCounter.activeSelf, 2));
 		Assert.Contains("duckCounter/count: = 1 x " + ducksPerBadge, Do("show"));
 		Assert.True(over.BUTTON_FOR_RESTART.activeSelf);
 		Assert.False(over.tapRestart.activeSelf);
-		Assert.True(WaitUntil(() => over.tapRestart.activeSelf, 2));
+		Assert.True(Until(() => over.tapRestart.activeSelf, 2));
 
 		Do("GameOverManager.restartGame", "wait 1.5");
 		Assert.True(GameVars.instance.mainMenuScreen.activeInHierarchy);

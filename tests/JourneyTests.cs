@@ -55,12 +55,6 @@ public class JourneyTests : Play, IDisposable
 	}
 
 	// Plays in steps until the condition holds, for at most that many seconds.
-	bool Until(Func<bool> condition, float seconds, float step = 0.25f)
-	{
-		for (float t = 0; t < seconds && !condition(); t += step) Do("wait " + step);
-		return condition();
-	}
-
 	static int Tagged(string tag) { return GameObject.FindGameObjectsWithTag(tag).Length; }
 
 	static GameObject[] Enemies() { return GameObject.FindGameObjectsWithTag("enemy"); }

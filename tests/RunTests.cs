@@ -37,13 +37,6 @@ public class RunTests : Play
 			.Where(t => t.gameObject.name == name && t.gameObject.activeInHierarchy).Select(t => t.gameObject).ToArray();
 	}
 
-	// Waits (in 0.5 s steps, up to limit seconds) until the condition holds.
-	bool WaitFor(Func<bool> condition, float limit)
-	{
-		for (float t = 0; t < limit && !condition(); t += 0.5f) Do("wait 0.5");
-		return condition();
-	}
-
 	static int Icons()
 	{
 		Transform strip = Manager.instance.UI_BULLETS[Manager.instance.uiBulletKind].transform;
@@ -65,13 +58,13 @@ public class RunTests : Play
 			Assert.False(GameVars.instance.canDuterteVoice);
 			Duterte player = Duterte.instance;
 			// An enemy comes within the handgun's reach (bullets go to x 8.4).
-			Assert.True(WaitFor(() => GameObject.FindGameObjectsWithTag("enemy").Any(e => e.transform.position.x < 6f), 20));
+			Assert.True(Until(() => GameObject.FindGameObjectsWithTag("enemy").Any(e => e.transform.position.x < 6f), 20, 0.5f));
 			Do("Duterte.fireGunDown", "wait 3", "Duterte.fireGunUp");
 			int kills = GameVars.instance.kills;
 			Assert.True(kills >= 1);
 
 			// Left standing, the player is bitten to death.
-			Assert.True(WaitFor(() => GameVars.instance.isGameOver, 180));
+			Assert.True(Until(() => GameVars.instance.isGameOver, 180, 0.5f));
 			Assert.True(player.life < 1f);
 			string over = Do("wait 3", "show");
 			Assert.Contains("screens: gameOver", over);
@@ -106,7 +99,7 @@ public class RunTests : Play
 
 		for (int i = 0; i < 5; i++) Do("Duterte.fireGunDown", "Duterte.fireGunUp", "wait 0.8");
 		Assert.Equal(1, GameVars.instance.weaponKind);
-		Assert.True(WaitFor(() => GameObject.FindGameObjectWithTag("bonusWeapon") != null, 12));
+		Assert.True(Until(() => GameObject.FindGameObjectWithTag("bonusWeapon") != null, 12, 0.5f));
 	}
 
 	[Fact]
@@ -114,7 +107,7 @@ public class RunTests : Play
 	{
 		BoardAlone();
 		Enemy killer = Place("enemyKiller", 3f);
-		Assert.True(WaitFor(() => killer.ON_BITING_ZONE, 5));
+		Assert.True(Until(() => killer.ON_BITING_ZONE, 5, 0.5f));
 		float life = killer.life, x = killer.transform.position.x;
 		Do("Duterte.useBatWeapon", "wait 0.4");
 		Assert.Equal(life - WeaponProperties.instance.weapons[0].damage, killer.life);
@@ -132,13 +125,13 @@ public class RunTests : Play
 			int kills = GameVars.instance.kills;
 			for (int i = 0; i < 6; i++) Place("enemyThief", 3.5f + 0.6f * i);
 			Do("wait 0.5", "Duterte.fireGunDown", "Duterte.fireGunUp");
-			Assert.True(WaitFor(() => Active("explotion").Length > 0, 3));
+			Assert.True(Until(() => Active("explotion").Length > 0, 3, 0.5f));
 			Assert.True(Active("explotion")[0].transform.position.x < 8.4f);
 			Do("wait 0.2");
 			Assert.True(GameVars.instance.kills > kills);
 			Assert.Equal(GameVars.instance.kills - kills, Active("bomb_enemyThief").Length);
 			Assert.Equal(5 - throwNum, GameVars.instance.magazine);
-			WaitFor(() => Active("bomb_enemyThief").Length == 0, 3);
+			Until(() => Active("bomb_enemyThief").Length == 0, 3, 0.5f);
 			foreach (GameObject e in GameObject.FindGameObjectsWithTag("enemy")) e.GetComponent<Enemy>().poolMe();
 		}
 
@@ -146,7 +139,7 @@ public class RunTests : Play
 		Assert.Equal(WeaponProperties.instance.weapons[12].magazineLoad, Active("mineBomb").Length);
 		int before = GameVars.instance.kills;
 		Place("enemyThief", 7f);
-		Assert.True(WaitFor(() => GameVars.instance.kills > before, 6));
+		Assert.True(Until(() => GameVars.instance.kills > before, 6, 0.5f));
 		Assert.True(Active("mineBomb").Length < WeaponProperties.instance.weapons[12].magazineLoad);
 	}
 
@@ -168,7 +161,7 @@ public class RunTests : Play
 
 		// A zombie within 5.5 of the point the enemies measure from (7 left of the player).
 		Place("enemyThief", player.transform.position.x - 7f);
-		Assert.True(WaitFor(() => player.mayMalapitNaZomby, 1));
+		Assert.True(Until(() => player.mayMalapitNaZomby, 1, 0.5f));
 		float x = player.transform.position.x;
 		Do("Duterte.moveForward", "wait 0.2");
 		Assert.True(player.movingForward);

@@ -22,14 +22,6 @@ public class ShopTests : Play
 	}
 
 	// What the commands print (Debug.Log, print, Application.OpenURL).
-	string Printed(params string[] lines)
-	{
-		StringWriter w = new StringWriter();
-		TextWriter old = Console.Out;
-		Console.SetOut(w);
-		try { Do(lines); } finally { Console.SetOut(old); }
-		return w.ToString();
-	}
 
 	static bool Locked(string weapon)
 	{
