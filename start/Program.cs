@@ -166,12 +166,16 @@ public static class Commands
 		return sb.ToString();
 	}
 
+	// Reached in the game only from the billing plug-in's paid answer or a watched ad's reward.
+	static readonly string[] PaidOnly = { "InAppPurchase.onSuccess", "InAppPurchase.onRestored", "InAppPurchase.successOnBuyDucks50000", "InAppPurchase.succesOnBuyDucks250000", "InAppPurchase.successOnBuyMinigun", "InAppPurchase.successOnBuySniper", "InAppPurchase.setToRemoveAds", "Upgrades.showRewardNotification" };
+
 	/// <summary>
 	/// Calls the public method of the scene's component of that type, as a button's onClick does:
 	/// no argument, or one int, float, bool or string argument.
 	/// </summary>
 	public static string Call(string typeName, string methodName, string arg)
 	{
+		if (Array.IndexOf(PaidOnly, typeName + "." + methodName) >= 0) return typeName + "." + methodName + " is not a player's command: only a paid purchase or a watched ad reaches it";
 		Type type = FindType(typeName);
 		if (type == null) return "unknown type: " + typeName;
 		UnityEngine.Object target = UnityEngine.Object.FindObjectOfType(type);

@@ -84,6 +84,7 @@ public class ShopTests : Play
 			Assert.Contains("onFailure", Printed("wait 2"));
 			Assert.False(shop.loadingScreen.activeSelf);
 		}
+		Assert.Contains("is not a player's command", Do("InAppPurchase.successOnBuyDucks50000"));
 		Assert.Equal(100, m.TOTAL_DUCK);
 		Assert.True(m.GAME_HAS_ADS);
 		Assert.True(Locked("sniper") && Locked("minigun"));
