@@ -231,7 +231,7 @@ public static class Data
 	/// <summary>
 	/// 14 gun upgrades: [0] the bat (fire power only), [i] for i >= 1 the weapon weapons[i+1]
 	/// (the main handgun has none). Level 1 holds the weapon's own damage and magazine; each of
-	/// the 5 levels adds a quarter of the damage and a fifth of the magazine.
+	/// the 5 levels adds a quarter of the damage and a fifth of the magazine (one round at least).
 	/// </summary>
 	public static Upgrades.UpgradeGunProperties[] GunUpgrades(WeaponProperties.Weapon[] weapons)
 	{
@@ -254,7 +254,7 @@ public static class Data
 			{
 				Upgrades.GunLevelProperties lv = new Upgrades.GunLevelProperties();
 				lv.firePowerOrRangeVal = w.damage * (1f + 0.25f * l);
-				lv.magazineLoadVal = w.magazineLoad + (w.magazineLoad / 5) * l;
+				lv.magazineLoadVal = w.magazineLoad + Mathf.Max(w.magazineLoad / 5, 1) * l;
 				lv.costFirePOrRange = l == 0 ? 0 : 100 * l * tier;
 				lv.costMagazineLoad = l == 0 ? 0 : 80 * l * tier;
 				u.gunLevel[l] = lv;

@@ -490,8 +490,9 @@ public static class Gameplay {
 
 	// ------------------------------------------------------------------ the player
 	// Per character kind (0 AlingD/MommyD, 1 Lola, 2 Bouncer): where the muzzle and the casings are,
-	// relative to MommyD (x forward, y up from its root at floor + 0.58).
-	static readonly float[][] MUZZLE = { new float[] { 1.3f, 2.0f }, new float[] { 1.2f, 1.7f }, new float[] { 1.6f, 2.3f } };
+	// relative to MommyD (x forward, y up from its root at floor + 0.58). The muzzle is close enough
+	// that a sniper round's or pellet's first step (1 and 0.88) ends inside a biting zombie's box.
+	static readonly float[][] MUZZLE = { new float[] { 0.8f, 2.0f }, new float[] { 0.7f, 1.7f }, new float[] { 1.1f, 2.3f } };
 	static readonly float[][] CAP = { new float[] { 0.5f, 2.1f }, new float[] { 0.4f, 1.8f }, new float[] { 0.7f, 2.4f } };
 	static readonly string[] POINT_CONTAINERS = { "WEP_POINT_GEN_ALING", "WEP_POINT_GEN_LOLA", "WEP_POINT_GEN_BOUNCER" };
 

@@ -132,10 +132,10 @@ public static class Make
 		FillObject(c, delegate { return p; }, new HashSet<string>(skip), 0);
 	}
 
-	/// <summary>Fill for a [Serializable] class value: its blank objects go directly under parent.</summary>
-	public static void FillValue(object value, GameObject parent)
+	/// <summary>Fill for a [Serializable] class value: its blank objects go directly under parent (fields named in skip are left alone).</summary>
+	public static void FillValue(object value, GameObject parent, params string[] skip)
 	{
-		FillObject(value, delegate { return parent; }, new HashSet<string>(), 0);
+		FillObject(value, delegate { return parent; }, new HashSet<string>(skip), 0);
 	}
 
 	/// <summary>

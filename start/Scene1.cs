@@ -446,7 +446,7 @@ public static class Scene1
 		{
 			GameObject slot = Make.Obj("slot (" + i + ")", slots).At(0f, 80f * i);
 			Make.Txt(slot, "name", wp.weapons[i == 0 ? 0 : i + 1].screenName);
-			ShopGunSlot(upgrades.gunUpgrade[i], slot);
+			ShopGunSlot(upgrades.gunUpgrade[i], slot, i == 0);
 		}
 
 		upgrades.itemScreen = Make.Obj("itemScreen", shop, false);
@@ -477,11 +477,11 @@ public static class Scene1
 		upgrades.popUpScreenGun = new Upgrades.PopUpScreenGun();
 		upgrades.popUpScreenGun.screen = popup;
 		Make.FillValue(upgrades.popUpScreenGun, popup);
-		Make.Fill(upgrades, shop);
+		Make.Fill(upgrades, shop, "buttonUpgrade2", "magCostText");   // the gun slots have theirs, the bat none
 	}
 
 	/// <summary>A weapon's shop slot: where it is found while locked; costs, values and buttons once unlocked.</summary>
-	static void ShopGunSlot(Upgrades.UpgradeGunProperties u, GameObject slot)
+	static void ShopGunSlot(Upgrades.UpgradeGunProperties u, GameObject slot, bool firePowerOnly)
 	{
 		u.lockWindow = Make.Obj("lockWindow", slot);
 		u.stationNameUnlockLocation = Make.Txt(u.lockWindow, "unlockLocation", u.locationToUnlock);
@@ -491,9 +491,13 @@ public static class Scene1
 		// Each price sits on its upgrade button, hidden with it at MAX.
 		u.buttonUpgrade1 = Make.Obj("buttonUpgrade1", u.unlockWindow);
 		u.fireCostText = Make.Txt(u.buttonUpgrade1, "fireCostText");
-		u.buttonUpgrade2 = Make.Obj("buttonUpgrade2", u.unlockWindow);
-		u.magCostText = Make.Txt(u.buttonUpgrade2, "magCostText");
-		Make.FillValue(u, u.unlockWindow);
+		// The bat (slot 0) has fire power only: no magazine button or cost.
+		if (!firePowerOnly)
+		{
+			u.buttonUpgrade2 = Make.Obj("buttonUpgrade2", u.unlockWindow);
+			u.magCostText = Make.Txt(u.buttonUpgrade2, "magCostText");
+		}
+		Make.FillValue(u, u.unlockWindow, "buttonUpgrade2", "magCostText");
 	}
 
 	/// <summary>An item's shop slot: its unlock price while locked; level or count and price once unlocked.</summary>

@@ -92,6 +92,9 @@ public class MenuTests : Play
 		Assert.True(u.gunUpgrade[1].maxText1.activeSelf);
 		Assert.False(u.gunUpgrade[1].buttonUpgrade1.activeSelf);
 		Assert.Equal("3,920", u.totalDuckText.text);
+		// The bat (slot 0) has no magazine upgrade; the mine's (slot 11) adds a round.
+		Assert.Null(u.gunUpgrade[0].buttonUpgrade2);
+		output += Do("Manager.addDuck 320", "Upgrades.showPopupGun 11", "Upgrades.setKindOfGunUpgrade 4", "Upgrades.UPGRADE_GUN");
 
 		// Two weapon bags found: one weapon may be switched off, but four must stay on.
 		output += Do("WeaponProperties.UNLOCK_NEW_WEAPON mc11", "WeaponProperties.UNLOCK_NEW_WEAPON grenade");
@@ -123,6 +126,7 @@ public class MenuTests : Play
 		WeaponProperties.Weapon ak47 = WeaponProperties.instance.weapons[2];
 		Assert.Equal(2.4f, ak47.damage, 3);
 		Assert.Equal(36, ak47.magazineLoad);
+		Assert.Equal(5, WeaponProperties.instance.weapons[12].magazineLoad);
 		Assert.Equal(1.2f, Duterte.instance.life, 3);
 		Assert.Equal(2, m.antidote_count);
 		Assert.Equal(1, m.healthbag_count);

@@ -87,6 +87,15 @@ public class RunTests : Play
 	public void Shooting_ASniperRoundGoesThroughARow_KillsAndPopUpCount_EmptyMagazineFallsBackToTheHandgunThenABonusWeapon()
 	{
 		BoardAlone();
+		// A shotgun pellet takes the life of a zombie biting the player.
+		Do("Duterte.setWeaponPropertiesAndEquipWpn 11");
+		Enemy biter = Place("enemyGirl", 3f);
+		Assert.True(Until(() => biter.ON_BITING_ZONE, 5, 0.5f));
+		float life = biter.life;
+		Do("Duterte.fireGunDown", "Duterte.fireGunUp", "wait 0.3");
+		Assert.True(biter.life < life);
+		biter.poolMe();
+
 		Do("Duterte.setWeaponPropertiesAndEquipWpn 13");
 		Enemy[] row = Enumerable.Range(0, 7).Select(i => Place("enemyThief", 3f + 0.4f * i)).ToArray();
 		Do("wait 0.5", "Duterte.fireGunDown", "Duterte.fireGunUp", "wait 0.5");
