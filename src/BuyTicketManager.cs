@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using System;
 
 /// <summary>
 /// The ticket screen. Once the best station reached is 4 or more, every run starts here
@@ -23,7 +22,7 @@ public class BuyTicketManager : MonoBehaviour {
 	public Text stationNameOnGameplay;
 	public Text greyOnText;
 
-	[Serializable]
+	[System.Serializable]
 	public class TicketSlot{
 		public GameObject slot;
 		public Text stationName;
@@ -66,14 +65,7 @@ public class BuyTicketManager : MonoBehaviour {
 	/// name and price.
 	/// </summary>
 	public void OnEnableTicketScreen(){
-		if(ticketSlots == null){
-			return;
-		}
 		for(int i = 0; i <= ticketSlots.Length - 1; i++){
-			if(i > startStations.Length - 1){
-				ticketSlots[i].slot.SetActive(false);
-				continue;
-			}
 			int station = startStations[i];
 			ticketSlots[i].slot.SetActive(isStationReached(station));
 			ticketSlots[i].stationName.text = Station.instance.stationNames[station];

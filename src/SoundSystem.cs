@@ -62,7 +62,7 @@ public class SoundSystem : MonoBehaviour {
     int cntDut;
 
     public void playRandomDuterteSound(bool isAdik = false) {
-        if (!GameVars.instance.canDuterteVoice || DuterteVoice.Length == 0) return;
+        if (!GameVars.instance.canDuterteVoice) return;
         GameVars.instance.canDuterteVoice = false;
         playAudioClip(DuterteVoice[lorravelTools.randomInt(0, DuterteVoice.Length - 1)]);
         Invoke("setToFaslCanDut", 5f);

@@ -97,14 +97,12 @@ public class WeaponProperties : MonoBehaviour {
 			}
 		}
 
-		if(Upgrades.instance != null){
-			for(int i = 0; i <= Upgrades.instance.gunUpgrade.Length - 1; i++){
-				if(Upgrades.instance.gunUpgrade[i].WeaponName == weaponName){
-					Upgrades.instance.gunUpgrade[i].isLock = false;
-				}
+		for(int i = 0; i <= Upgrades.instance.gunUpgrade.Length - 1; i++){
+			if(Upgrades.instance.gunUpgrade[i].WeaponName == weaponName){
+				Upgrades.instance.gunUpgrade[i].isLock = false;
 			}
-			Upgrades.instance.saveAllWeapon();
 		}
+		Upgrades.instance.saveAllWeapon();
 		print("UNLOCKED WEAPON: " + weaponName);
 	}
 
@@ -114,18 +112,16 @@ public class WeaponProperties : MonoBehaviour {
 	/// </summary>
 	public void computeAllWeaponPowerLevelOnlyEnabled(){
 		int level = 0;
-		if(Upgrades.instance != null && Upgrades.instance.gunUpgrade != null){
-			for(int i = 0; i <= Upgrades.instance.gunUpgrade.Length - 1; i++){
-				Upgrades.UpgradeGunProperties g = Upgrades.instance.gunUpgrade[i];
-				if(g.isLock || !g.isEnable){
-					continue;
-				}
-				if(g.fireLevel > 1){
-					level += g.fireLevel - 1;
-				}
-				if(g.loadLevel > 1){
-					level += g.loadLevel - 1;
-				}
+		for(int i = 0; i <= Upgrades.instance.gunUpgrade.Length - 1; i++){
+			Upgrades.UpgradeGunProperties g = Upgrades.instance.gunUpgrade[i];
+			if(g.isLock || !g.isEnable){
+				continue;
+			}
+			if(g.fireLevel > 1){
+				level += g.fireLevel - 1;
+			}
+			if(g.loadLevel > 1){
+				level += g.loadLevel - 1;
 			}
 		}
 		powerLevel = level;
@@ -140,9 +136,6 @@ public class WeaponProperties : MonoBehaviour {
 	/// Extra enemies per wave for the player's power level (as last computed): 0 at the start.
 	/// </summary>
 	public int addXP(){
-		if(levelsPerExtraEnemy <= 0){
-			return 0;
-		}
 		int extra = powerLevel / levelsPerExtraEnemy;
 		if(extra > maxExtraEnemies){
 			extra = maxExtraEnemies;

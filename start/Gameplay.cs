@@ -68,12 +68,6 @@ public static class Gameplay {
 	}
 
 	// ------------------------------------------------------------------ weapons
-	// WeaponProperties.weapons names, by index (contract).
-	public static readonly string[] WEAPONS = {
-		"pamalo", "handgun", "ak47", "dual", "m16", "mc11", "grenade", "silencer",
-		"deagle", "miniRevolver", "mp5", "shotgun", "mine", "sniper", "minigun"
-	};
-
 	// The casing points named after WeaponProperties.BulletCapPos (minus "none").
 	public static readonly string[] CAP_POINTS = { "capPointHandgun", "capPointRifle", "capPointShotgun" };
 
@@ -304,9 +298,9 @@ public static class Gameplay {
 		BonusItem b = go.AddComponent<BonusItem>();
 		b.mainSpeed = GROUND_ITEM_SPEED;
 		// weapons[chosen] shows weapon chosen + 2 of WeaponProperties (2..14)
-		b.weapons = new GameObject[WEAPONS.Length - 2];
-		for (int i = 2; i < WEAPONS.Length; i++) {
-			GameObject w = Sprite(go, WEAPONS[i], 0f, 0f, false);
+		b.weapons = new GameObject[Data.WeaponNames.Length - 2];
+		for (int i = 2; i < Data.WeaponNames.Length; i++) {
+			GameObject w = Sprite(go, Data.WeaponNames[i], 0f, 0f, false);
 			w.AddComponent<wiggleAnim>();
 			b.weapons[i - 2] = w;
 		}
@@ -521,8 +515,8 @@ public static class Gameplay {
 			GameObject c = new GameObject(POINT_CONTAINERS[k]);
 			c.transform.SetParent(go.transform, false);
 			c.layer = LAYER_PLAYER;
-			for (int w = 1; w < WEAPONS.Length; w++) {
-				Child(c, WEAPONS[w] + "_pnt", MUZZLE[k][0], MUZZLE[k][1]);
+			for (int w = 1; w < Data.WeaponNames.Length; w++) {
+				Child(c, Data.WeaponNames[w] + "_pnt", MUZZLE[k][0], MUZZLE[k][1]);
 			}
 			for (int p = 0; p < CAP_POINTS.Length; p++) {
 				// handgun casings come out by the hand, rifle ones a bit back, shells further back
@@ -614,8 +608,6 @@ public static class Gameplay {
 		false, false, true, false, true, true, false, false, false, false, true, false, false, false, true
 	};
 
-	static readonly string[] CHARACTER_NAMES = { "AlingD", "Lola", "Bouncer" };
-
 	// Frames past every trigger frame of all three characters (the highest is 1050), where the
 	// walk_, idle_ and other plain sequences live, so that no trigger fires while walking.
 	const int PLAIN_FRAMES = 1200;
@@ -630,21 +622,21 @@ public static class Gameplay {
 		all.Add(INJECTION[kind]);
 
 		var seqs = new List<GAFSequence>();
-		for (int w = 0; w < WEAPONS.Length; w++) {
+		for (int w = 0; w < Data.WeaponNames.Length; w++) {
 			int[] t = trig[w];
 			int start = t[0] - 2;
 			int end = t[t.Length - 1] + (AUTOMATIC[w] ? 2 : 1);
-			CheckRange(kind, "attack_" + WEAPONS[w], start, end, t, all);
-			seqs.Add(new GAFSequence("attack_" + WEAPONS[w], start, end));
+			CheckRange(kind, "attack_" + Data.WeaponNames[w], start, end, t, all);
+			seqs.Add(new GAFSequence("attack_" + Data.WeaponNames[w], start, end));
 		}
 		int inj = INJECTION[kind];
 		CheckRange(kind, "injection", inj - 24, inj + 1, new int[] { inj }, all);
 		seqs.Add(new GAFSequence("injection", inj - 24, inj + 1));
 
 		int f = PLAIN_FRAMES;
-		for (int w = 0; w < WEAPONS.Length; w++) {
-			seqs.Add(new GAFSequence("walk_" + WEAPONS[w], f, f + 19)); f += 20;
-			seqs.Add(new GAFSequence("idle_" + WEAPONS[w], f, f + 19)); f += 20;
+		for (int w = 0; w < Data.WeaponNames.Length; w++) {
+			seqs.Add(new GAFSequence("walk_" + Data.WeaponNames[w], f, f + 19)); f += 20;
+			seqs.Add(new GAFSequence("idle_" + Data.WeaponNames[w], f, f + 19)); f += 20;
 		}
 		seqs.Add(new GAFSequence("defeated", f, f + 29)); f += 30;
 		seqs.Add(new GAFSequence("zombie", f, f + 29)); f += 30;
@@ -655,18 +647,18 @@ public static class Gameplay {
 	// an attack range must hold its own triggers and no other trigger frame
 	static void CheckRange(int kind, string name, int start, int end, int[] own, List<int> all) {
 		foreach (int t in own) {
-			if (t < start || t > end) throw new System.Exception("GAF " + CHARACTER_NAMES[kind] + " " + name + ": trigger " + t + " outside " + start + "-" + end);
+			if (t < start || t > end) throw new System.Exception("GAF " + Data.CharacterNames[kind] + " " + name + ": trigger " + t + " outside " + start + "-" + end);
 		}
 		foreach (int t in all) {
 			if (t >= start && t <= end && System.Array.IndexOf(own, t) < 0)
-				throw new System.Exception("GAF " + CHARACTER_NAMES[kind] + " " + name + ": " + start + "-" + end + " holds another trigger frame " + t);
+				throw new System.Exception("GAF " + Data.CharacterNames[kind] + " " + name + ": " + start + "-" + end + " holds another trigger frame " + t);
 		}
 	}
 
 	/// <summary>The character prefab of CHAR_KIND kind: GAFMovieClip with its sequences, and
 	/// lamangLoob with the phone (AudioSource), night-vision goggles and veins, all hidden.</summary>
 	public static GameObject CharacterGaf(int kind) {
-		GameObject go = Host.Prefab("gaf" + CHARACTER_NAMES[kind]);
+		GameObject go = Host.Prefab("gaf" + Data.CharacterNames[kind]);
 		GAFMovieClip clip = go.AddComponent<GAFMovieClip>();
 		clip.sequences = Sequences(kind);
 		clip.frameRate = 30f;
@@ -684,31 +676,25 @@ public static class Gameplay {
 	}
 
 	// ------------------------------------------------------------------ the world
-	public static GameObject land, wallLeft, wallRight, colliderFromZombies, plato;
-
 	/// <summary>The floor "land" (top at y -2.5), the walls "wall" at both ends of the car and
 	/// colliderFromZombies (the floor the blown-up bodies bounce on, switched by GameVars) under
 	/// root; the popcorn plate "plato" (top at y -2.5, x -10..10, under ConvertionSurvGame.genPnt)
-	/// at the scene's root; duckGenPoint and survivorGenPoint when the scene has none.</summary>
+	/// at the scene's root; duckGenPoint and survivorGenPoint.</summary>
 	public static void World(Transform root) {
-		land = Solid(root, "land", "land", LAYER_LAND, 0f, -3f, 60f, 1f);
-		wallLeft = Solid(root, "wallLeft", "wall", LAYER_WALL, -9.5f, 2f, 1f, 12f);
-		wallRight = Solid(root, "wallRight", "wall", LAYER_WALL, 12.5f, 2f, 1f, 12f);
-		colliderFromZombies = Solid(root, "colliderFromZombies", "wall", LAYER_WALL, 1.5f, -3f, 22f, 1f);
+		Solid(root, "land", "land", LAYER_LAND, 0f, -3f, 60f, 1f);
+		Solid(root, "wallLeft", "wall", LAYER_WALL, -9.5f, 2f, 1f, 12f);
+		Solid(root, "wallRight", "wall", LAYER_WALL, 12.5f, 2f, 1f, 12f);
+		Solid(root, "colliderFromZombies", "wall", LAYER_WALL, 1.5f, -3f, 22f, 1f);
 		// The plate sits at the scene's root, not under root: GameVars switches root's colliders off
 		// at game over (root is its background), and the popcorn game is played from there.
-		plato = Solid(null, "plato", "plato", LAYER_PLATE, 0f, -3f, 20f, 1f);
+		Solid(null, "plato", "plato", LAYER_PLATE, 0f, -3f, 20f, 1f);
 
-		// The station's spawn points found by tag (Station.genQUack, Survivor2.OnEnable), unless
-		// the scene already has them. survivorGenPoint must exist before the pool is built: the
-		// pool's StationSurvivor instances look it up when they are first enabled.
-		if (GameObject.FindGameObjectWithTag("duckGenPoint") == null)
-			duckGenPoint = Point(root, "duckGenPoint", "duckGenPoint", 6f, -1.5f);
-		if (GameObject.FindGameObjectWithTag("survivorGenPoint") == null)
-			survivorGenPoint = Point(root, "survivorGenPoint", "survivorGenPoint", 0f, 0.5f);
+		// The station's spawn points found by tag (Station.genQUack, Survivor2.OnEnable).
+		// survivorGenPoint must exist before the pool is built: the pool's StationSurvivor
+		// instances look it up when they are first enabled.
+		Point(root, "duckGenPoint", "duckGenPoint", 6f, -1.5f);
+		Point(root, "survivorGenPoint", "survivorGenPoint", 0f, 0.5f);
 	}
-
-	public static GameObject duckGenPoint, survivorGenPoint;
 
 	static GameObject Point(Transform root, string name, string tag, float x, float y) {
 		GameObject go = new GameObject(name);
@@ -718,13 +704,9 @@ public static class Gameplay {
 		return go;
 	}
 
-	static GameObject Solid(Transform root, string name, string tag, int layer, float x, float y, float w, float h) {
-		GameObject go = new GameObject(name);
-		if (root != null) go.transform.SetParent(root, false);
-		go.transform.position = new Vector3(x, y, 0f);
-		go.tag = tag;
+	static void Solid(Transform root, string name, string tag, int layer, float x, float y, float w, float h) {
+		GameObject go = Point(root, name, tag, x, y);
 		go.layer = layer;
 		Box(go, w, h, 0f, 0f, false);
-		return go;
 	}
 }

@@ -73,8 +73,7 @@ public static class Scene1
 		gv.groundSpeed = 0.1f;
 		gv.gameSpeed = 1.23f;
 		gv.ENEMY_ARRAY = new List<string>();
-		GameObject colliderFromZombies = FindDeep(world.transform, "colliderFromZombies");
-		gv.colliderFromZombies = colliderFromZombies != null ? colliderFromZombies : Make.Obj("colliderFromZombies", world);
+		gv.colliderFromZombies = world.transform.Find("colliderFromZombies").gameObject;
 
 		// ---------------------------------------------------------------- UI screens
 		// In drawing order; the ones the code opens later start hidden.
@@ -150,18 +149,6 @@ public static class Scene1
 		if (pool.objectPrefabs == null) return null;
 		foreach (GameObject p in pool.objectPrefabs)
 			if (p != null && p.name == name) return p;
-		return null;
-	}
-
-	/// <summary>The first descendant of t (or t itself) with that name.</summary>
-	public static GameObject FindDeep(Transform t, string name)
-	{
-		if (t.gameObject.name == name) return t.gameObject;
-		for (int i = 0; i < t.childCount; i++)
-		{
-			GameObject g = FindDeep(t.GetChild(i), name);
-			if (g != null) return g;
-		}
 		return null;
 	}
 

@@ -54,7 +54,6 @@ public class JourneyTests : Play, IDisposable
 		if (e != null) e.biteDamage = 0;
 	}
 
-	// Plays in steps until the condition holds, for at most that many seconds.
 	static int Tagged(string tag) { return GameObject.FindGameObjectsWithTag(tag).Length; }
 
 	static GameObject[] Enemies() { return GameObject.FindGameObjectsWithTag("enemy"); }

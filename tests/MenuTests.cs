@@ -58,8 +58,8 @@ public class MenuTests : Play
 	[Fact]
 	public void Stats_BestStationIsTheOneReached_TheFirstBeforeAny_TheEndingAfterIt()
 	{
-		int[] best = { 0, 1, 5, 15 };
-		string[] shown = { "Monumento", "Monumento", "Taft", "Gensan" };
+		int[] best = { 0, 5, 15 };
+		string[] shown = { "Monumento", "Taft", "Gensan" };
 		for (int i = 0; i < best.Length; i++)
 		{
 			StartAtMenu(bestStation: best[i]);

@@ -25,23 +25,23 @@ public class RulesTests : Play
 		Start();
 		Do("wait 12");
 		WeaponProperties wp = WeaponProperties.instance;
-		Upgrades.UpgradeGunProperties gun = Upgrades.instance.gunUpgrade[1];
+		Upgrades.UpgradeGunProperties[] guns = Upgrades.instance.gunUpgrade;
 		wp.computeAllWeaponPowerLevelOnlyEnabled();
 		Assert.Equal(0, wp.addXP());
 
-		gun.isLock = false;
-		gun.fireLevel = 6;
-		gun.loadLevel = 6;
+		// Every gun at the shop's top level (5, 8 levels bought): the three unlocked ones count.
+		for (int i = 1; i < guns.Length; i++) { guns[i].fireLevel = 5; guns[i].loadLevel = 5; }
 		wp.computeAllWeaponPowerLevelOnlyEnabled();
-		Assert.Equal(1, wp.addXP());
+		Assert.Equal(2, wp.addXP());
 
-		gun.isEnable = false;
-		wp.computeAllWeaponPowerLevelOnlyEnabled();
-		Assert.Equal(0, wp.addXP());
-
-		gun.isEnable = true;
-		gun.fireLevel = 200;
+		// All 13 unlocked: 104 levels, past the cap.
+		foreach (Upgrades.UpgradeGunProperties g in guns) g.isLock = false;
 		wp.computeAllWeaponPowerLevelOnlyEnabled();
 		Assert.Equal(wp.maxExtraEnemies, wp.addXP());
+
+		// Only two of them enabled: 16 levels.
+		for (int i = 3; i < guns.Length; i++) guns[i].isEnable = false;
+		wp.computeAllWeaponPowerLevelOnlyEnabled();
+		Assert.Equal(1, wp.addXP());
 	}
 }

@@ -21,8 +21,6 @@ public class ShopTests : Play
 		Assert.Contains("screens: mainMenu", Do("wait 11", "show"));
 	}
 
-	// What the commands print (Debug.Log, print, Application.OpenURL).
-
 	static bool Locked(string weapon)
 	{
 		foreach (WeaponProperties.Weapon w in WeaponProperties.instance.weapons)

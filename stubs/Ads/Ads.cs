@@ -5,8 +5,6 @@ using UnityEngine;
 
 public class GoogleMobileAdsDemoScript : MonoBehaviour
 {
-	public bool bannerShown;
-
 	// Requests load nothing: there is no ad network.
 	public void RequestBanner()
 	{
@@ -23,13 +21,11 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour
 
 	public void showBannerAds()
 	{
-		bannerShown = true;
 		Debug.Log("AdMob: would show the banner ad");
 	}
 
 	public void hideBannerAds()
 	{
-		bannerShown = false;
 	}
 }
 

@@ -32,8 +32,6 @@ namespace UnityEngine {
 		[NonSerialized] bool m_Finished;
 
 		// Stand-in helpers (read-only): the playing state's name and its time.
-		public string currentStateName { get { return m_Current != null ? m_Current.name : null; } }
-		public float stateTime { get { return m_Time; } }
 
 		public AnimState AddState(string name, float length, bool loop, params AnimEvent[] events) {
 			AnimState s = new AnimState { name = name, length = length, loop = loop };

@@ -31,9 +31,6 @@ namespace UnityEngine {
 			return go;
 		}
 
-		// One frame of 1/60 s real time.
-		public static void Frame() { Engine.Frame(); }
-
 		// Frames until that much real (unscaled) time has passed.
 		public static void Run(float seconds) {
 			double end = Engine.realTime + seconds - 1e-7;

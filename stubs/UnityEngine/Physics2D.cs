@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine's 2D physics (Rigidbody2D, Collider2D, BoxCollider2D,
-// CircleCollider2D, Collision2D, Physics2D). Only what the game's scripts and the scene builder use.
+// Collision2D, Physics2D). Only what the game's scripts and the scene builder use.
 // Each fixed step (Physics2D.Simulate, called by the frame loop after FixedUpdate) moves the dynamic
 // bodies by gravity and velocity, finds the overlapping collider pairs (axis-aligned boxes, swept
 // over the step so a fast body cannot pass through a thin one) and sends OnTriggerEnter2D/Stay2D/
@@ -11,8 +11,6 @@ using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 
 namespace UnityEngine {
-
-	public enum ForceMode2D { Force = 0, Impulse = 1 }
 
 	public class Rigidbody2D : Behaviour {
 		public float mass = 1f;
@@ -29,12 +27,10 @@ namespace UnityEngine {
 		// Out of the simulation (object deactivated): the body is gone, and with it its motion.
 		internal override void EngineDisable() { m_Velocity = new Vector2(0f, 0f); m_AngularVelocity = 0f; }
 
-		public void AddForce(Vector2 force) { AddForce(force, ForceMode2D.Force); }
-
-		// Force: velocity += force * fixedDeltaTime / mass. Impulse: velocity += force / mass.
-		public void AddForce(Vector2 force, ForceMode2D mode) {
+		// velocity += force * fixedDeltaTime / mass.
+		public void AddForce(Vector2 force) {
 			if (isKinematic) return;
-			float k = (mode == ForceMode2D.Force ? Time.fixedDeltaTime : 1f) / Mass;
+			float k = Time.fixedDeltaTime / Mass;
 			m_Velocity = new Vector2(m_Velocity.x + force.x * k, m_Velocity.y + force.y * k);
 		}
 
@@ -80,19 +76,10 @@ namespace UnityEngine {
 		internal override Vector2 LocalSize { get { return size; } }
 	}
 
-	// Tested as its bounding square.
-	public class CircleCollider2D : Collider2D {
-		public float radius = 0.5f;
-		internal override Vector2 LocalSize { get { return new Vector2(radius * 2f, radius * 2f); } }
-	}
-
-	// What a receiver of OnCollisionEnter2D gets: collider/rigidbody are the other side's,
-	// otherCollider/otherRigidbody its own.
+	// What a receiver of OnCollisionEnter2D gets: collider/rigidbody are the other side's.
 	public class Collision2D {
 		public Collider2D collider { get; internal set; }
-		public Collider2D otherCollider { get; internal set; }
 		public Rigidbody2D rigidbody { get; internal set; }
-		public Rigidbody2D otherRigidbody { get; internal set; }
 		// As in Unity: the other side's body object if it has a body, else its collider's object.
 		public GameObject gameObject { get { return rigidbody != null ? rigidbody.gameObject : collider.gameObject; } }
 		public Transform transform { get { return gameObject.transform; } }
@@ -243,8 +230,8 @@ namespace UnityEngine {
 					Send(f.b, msg, f.a);
 				} else if (!continuing) {
 					Rigidbody2D ra = f.a.attachedRigidbody, rb = f.b.attachedRigidbody;
-					Send(f.a, "OnCollisionEnter2D", new Collision2D { collider = f.b, otherCollider = f.a, rigidbody = rb, otherRigidbody = ra });
-					Send(f.b, "OnCollisionEnter2D", new Collision2D { collider = f.a, otherCollider = f.b, rigidbody = ra, otherRigidbody = rb });
+					Send(f.a, "OnCollisionEnter2D", new Collision2D { collider = f.b, rigidbody = rb });
+					Send(f.b, "OnCollisionEnter2D", new Collision2D { collider = f.a, rigidbody = ra });
 				}
 			}
 		}

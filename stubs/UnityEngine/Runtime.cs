@@ -14,10 +14,6 @@ namespace UnityEngine {
 		static float s_TimeScale = 1f;
 		static float s_FixedDeltaTime = 0.02f;
 
-		// Game time: scaled by timeScale; inside FixedUpdate, the time of the fixed step.
-		public static float time { get { return (float)Engine.CurrentTime; } }
-		public static float deltaTime { get { return Engine.inFixedStep ? s_FixedDeltaTime : Engine.deltaTime; } }
-
 		public static float timeScale {
 			get { return s_TimeScale; }
 			set {
@@ -70,8 +66,8 @@ namespace UnityEngine {
 		}
 	}
 
-	// Ints, floats and strings by key. With Host.PrefsPath set they are kept in that file, one
-	// line per key ("i", "f" or "s", tab, key, tab, value; tabs, newlines and backslashes escaped),
+	// Ints and strings by key. With Host.PrefsPath set they are kept in that file, one
+	// line per key ("i" or "s", tab, key, tab, value; tabs, newlines and backslashes escaped),
 	// rewritten on every change.
 	public static class PlayerPrefs {
 		static readonly Dictionary<string, object> values = new Dictionary<string, object>();
@@ -82,11 +78,6 @@ namespace UnityEngine {
 			object v;
 			return values.TryGetValue(key, out v) && v is int ? (int)v : defaultValue;
 		}
-		public static float GetFloat(string key) { return GetFloat(key, 0f); }
-		public static float GetFloat(string key, float defaultValue) {
-			object v;
-			return values.TryGetValue(key, out v) && v is float ? (float)v : defaultValue;
-		}
 		public static string GetString(string key) { return GetString(key, ""); }
 		public static string GetString(string key, string defaultValue) {
 			object v;
@@ -94,7 +85,6 @@ namespace UnityEngine {
 		}
 
 		public static void SetInt(string key, int value) { values[key] = value; Save(); }
-		public static void SetFloat(string key, float value) { values[key] = value; Save(); }
 		public static void SetString(string key, string value) { values[key] = value ?? ""; Save(); }
 
 
@@ -104,7 +94,6 @@ namespace UnityEngine {
 			foreach (KeyValuePair<string, object> kv in values) {
 				string kind, text;
 				if (kv.Value is int) { kind = "i"; text = ((int)kv.Value).ToString(CultureInfo.InvariantCulture); }
-				else if (kv.Value is float) { kind = "f"; text = ((float)kv.Value).ToString("R", CultureInfo.InvariantCulture); }
 				else { kind = "s"; text = (string)kv.Value; }
 				sb.Append(kind).Append('\t').Append(Escape(kv.Key)).Append('\t').Append(Escape(text)).Append('\n');
 			}
@@ -124,9 +113,8 @@ namespace UnityEngine {
 				string[] parts = line.Split('\t');
 				if (parts.Length != 3) continue;
 				string key = Unescape(parts[1]), text = Unescape(parts[2]);
-				int i; float f;
+				int i;
 				if (parts[0] == "i" && int.TryParse(text, NumberStyles.Integer, CultureInfo.InvariantCulture, out i)) values[key] = i;
-				else if (parts[0] == "f" && float.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out f)) values[key] = f;
 				else if (parts[0] == "s") values[key] = text;
 			}
 		}
@@ -149,7 +137,7 @@ namespace UnityEngine {
 		}
 	}
 
-	public enum KeyCode { None = 0, Backspace = 8, Tab = 9, Return = 13, Escape = 27, Space = 32, C = 99, UpArrow = 273, DownArrow = 274, RightArrow = 275, LeftArrow = 276 }
+	public enum KeyCode { Space = 32, C = 99, RightArrow = 275, LeftArrow = 276 }
 
 	// The host has no keyboard: no key is ever down.
 	public static class Input {
