@@ -16,8 +16,8 @@ public static class Data
 	public const int EndingStation = 14;
 
 	/// <summary>
-	/// One entry per station. Stations alternate between duck, survivor and zombie stops; the
-	/// ending station (14) has none of them. billboards[i] is the station's name board.
+	/// One entry per station: a duck, survivor or zombie stop; the ending station (14) has none of
+	/// them. billboards[i] is the station's name board.
 	/// </summary>
 	public static Station.StationLevelProperties[] Stations(GameObject[] billboards)
 	{
@@ -48,24 +48,14 @@ public static class Data
 			p.SURVIVOR = new Station.SurvivorLevelProperties();
 			p.SURVIVOR.survivorMaxGen = 2 + i / 5;
 			p.SURVIVOR.survivorMaxGenStation = 3 + i / 4;
-
-			// What waits on the platform.
-			switch (i % 3)
-			{
-				case 0: p.hasDuckStation = true; break;
-				case 1: p.hasSurvivorStation = true; break;
-				case 2: p.hasZombieStation = true; break;
-			}
 			s[i] = p;
 		}
 
-		// Cubao (2), Taft (4), Alabang (6), Naga (8), Cebu (11) and Davao (13) are zombie stations.
-		int[] zombie = new int[] { 2, 4, 6, 8, 11, 13 };
-		foreach (int z in zombie) Only(s[z], false, false, true);
-		Only(s[3], true, false, false);
-		Only(s[7], false, true, false);
-		Only(s[10], true, false, false);
-		Only(s[12], false, true, false);
+		// What waits on the platform. Cubao (2), Taft (4), Alabang (6), Naga (8), Cebu (11) and
+		// Davao (13) are zombie stations.
+		foreach (int d in new int[] { 0, 3, 9, 10 }) s[d].hasDuckStation = true;
+		foreach (int v in new int[] { 1, 7, 12 }) s[v].hasSurvivorStation = true;
+		foreach (int z in new int[] { 2, 4, 5, 6, 8, 11, 13 }) s[z].hasZombieStation = true;
 		s[5].isSurpriseStation = true;          // duck or survivor, rolled on each stop
 		s[9].isRandomSurvivorOrZom = true;      // survivor or zombie, once the player has a birthday
 
@@ -81,18 +71,8 @@ public static class Data
 			s[i].rndSbwayOnUnlockStation = i;
 		}
 
-		// Weapon bags on the way to the next station (GameVars.generateWeaponBag reads the entry of
-		// the station just left).
-		s[0].weaponToUnlockName = "mc11";
-		s[1].weaponToUnlockName = "grenade";
-		s[2].weaponToUnlockName = "silencer";
-		s[3].weaponToUnlockName = "deagle";
-		s[4].weaponToUnlockName = "miniRevolver";
-		s[5].weaponToUnlockName = "mp5";
-		s[6].weaponToUnlockName = "shotgun";
-		s[7].weaponToUnlockName = "mine";
+		for (int i = 0; i < BagWeapons.Length; i++) s[i].weaponToUnlockName = BagWeapons[i];
 
-		Only(s[EndingStation], false, false, false);
 		s[EndingStation].isEndingStation = true;
 		return s;
 	}
@@ -106,19 +86,15 @@ public static class Data
 		z.prcentPolice = police;
 	}
 
-	static void Only(Station.StationLevelProperties p, bool duck, bool survivor, bool zombie)
-	{
-		p.hasDuckStation = duck;
-		p.hasSurvivorStation = survivor;
-		p.hasZombieStation = zombie;
-	}
+	// Weapon bags on the way to the next station, by the station just left (GameVars.generateWeaponBag
+	// reads its entry).
+	static readonly string[] BagWeapons = new string[] { "mc11", "grenade", "silencer", "deagle", "miniRevolver", "mp5", "shotgun", "mine" };
 
 	/// <summary>Where a weapon bag is found: the station that weapon's bag leads to.</summary>
 	public static string UnlockLocation(string weaponName)
 	{
-		string[] order = new string[] { "mc11", "grenade", "silencer", "deagle", "miniRevolver", "mp5", "shotgun", "mine" };
-		for (int i = 0; i < order.Length; i++)
-			if (order[i] == weaponName) return "Reach " + StationNames[i + 1];
+		int i = System.Array.IndexOf(BagWeapons, weaponName);
+		if (i >= 0) return "Reach " + StationNames[i + 1];
 		if (weaponName == "sniper" || weaponName == "minigun") return "Shop";
 		return "";
 	}

@@ -162,32 +162,24 @@ public static class Gameplay {
 		return go;
 	}
 
-	static BoxCollider2D Box(GameObject go, float w, float h, float ox, float oy, bool trigger) {
+	static void Box(GameObject go, float w, float h, float ox, float oy, bool trigger) {
 		BoxCollider2D c = go.AddComponent<BoxCollider2D>();
 		c.size = new Vector2(w, h);
 		c.offset = new Vector2(ox, oy);
 		c.isTrigger = trigger;
-		return c;
 	}
 
-	static Rigidbody2D Body(GameObject go, bool kinematic, float mass, float gravityScale) {
+	static void Body(GameObject go, bool kinematic, float mass, float gravityScale) {
 		Rigidbody2D rb = go.AddComponent<Rigidbody2D>();
 		rb.isKinematic = kinematic;
 		rb.mass = mass;
 		rb.gravityScale = gravityScale;
-		return rb;
 	}
 
 	static GameObject Sprite(GameObject parent, string name, float x, float y, bool active = true) {
 		GameObject go = Child(parent, name, x, y, active);
 		go.AddComponent<SpriteRenderer>();
 		return go;
-	}
-
-	static Animator Anim(GameObject go) {
-		Animator a = go.GetComponent<Animator>();
-		if (a == null) a = go.AddComponent<Animator>();
-		return a;
 	}
 
 	static GameObject Plain(string name, string tag) {
@@ -211,7 +203,7 @@ public static class Gameplay {
 		Body(go, true, 1f, 0f);
 
 		GameObject sprite = Sprite(go, "sprite", 0f, -2.2f);
-		Animator a = Anim(sprite);
+		Animator a = sprite.AddComponent<Animator>();
 		a.AddState(walk, 1f, true);
 		a.AddState(attack, 1f, false, new AnimEvent(0.5f, "minusLfeOnBite"), new AnimEvent(0.9f, "biteAgain"));
 		a.AddState(dead, 1f, false, new AnimEvent(0.95f, "reset"));
@@ -230,11 +222,11 @@ public static class Gameplay {
 		e.mySpriteAnimation = a;
 
 		GameObject head = Sprite(go, "headAnim", 0f, -0.8f, false);
-		Anim(head).AddState("headOff", 0.5f, false);
-		e.headAnim = head.GetComponent<Animator>();
+		e.headAnim = head.AddComponent<Animator>();
+		e.headAnim.AddState("headOff", 0.5f, false);
 		GameObject splash = Sprite(go, "headSplash", 0f, -0.8f, false);
-		Anim(splash).AddState("splash", 0.5f, false);
-		e.headSplash = splash.GetComponent<Animator>();
+		e.headSplash = splash.AddComponent<Animator>();
+		e.headSplash.AddState("splash", 0.5f, false);
 
 		e.eye = Sprite(go, "eye", 0.2f, -0.6f, false);
 		e.gulatGmObj = Sprite(go, "gulat", 0f, 0.5f, false);
@@ -323,7 +315,7 @@ public static class Gameplay {
 	static readonly string[] SURVIVOR_KINDS = { "normalModeFat", "normalModeGirl", "normalModeZomby1" };
 
 	static Animator SurvivorAnimator(GameObject sprite, bool transforms) {
-		Animator a = Anim(sprite);
+		Animator a = sprite.AddComponent<Animator>();
 		foreach (string k in SURVIVOR_KINDS) a.AddState(k, 1f, true);
 		if (transforms) {
 			a.AddState("zombyFatTransform", 0.9f, false);
@@ -369,7 +361,7 @@ public static class Gameplay {
 	static GameObject StationZomby() {
 		GameObject go = Root("stationZomby", "stationZombie", LAYER_DEBRIS);
 		GameObject sprite = Sprite(go, "sprite", 0f, 0f);
-		Animator a = Anim(sprite);
+		Animator a = sprite.AddComponent<Animator>();
 		foreach (string k in new string[] { "enemyThief", "enemyPolice", "enemyGirl", "enemyKiller", "enemyAdict" })
 			a.AddState("station_" + k, 1f, true);
 		StationZombies z = go.AddComponent<StationZombies>();
@@ -384,7 +376,7 @@ public static class Gameplay {
 	static GameObject Blood(string name) {
 		GameObject go = Root(name, "blood", LAYER_DEBRIS);
 		go.AddComponent<SpriteRenderer>();
-		Anim(go).AddState("bloodSplash", 0.5f, false, new AnimEvent(0.45f, "balikSaPool"));
+		go.AddComponent<Animator>().AddState("bloodSplash", 0.5f, false, new AnimEvent(0.45f, "balikSaPool"));
 		go.AddComponent<explotion>();
 		return go;
 	}
@@ -456,7 +448,7 @@ public static class Gameplay {
 		GameObject go = Root("explotion", null, LAYER_EXPLOSION);
 		go.AddComponent<SpriteRenderer>();
 		Box(go, 5f, 5f, 0f, 0f, true);
-		Anim(go).AddState("explode", 0.6f, false, new AnimEvent(0.55f, "balikSaPool"));
+		go.AddComponent<Animator>().AddState("explode", 0.6f, false, new AnimEvent(0.55f, "balikSaPool"));
 		go.AddComponent<explotion>();
 		return go;
 	}
@@ -499,16 +491,8 @@ public static class Gameplay {
 		go.layer = LAYER_PLAYER;
 		go.transform.position = new Vector3(-1f, -1.92f, 0f);
 
-		BoxCollider2D box = go.GetComponent<BoxCollider2D>();
-		if (box == null) box = go.AddComponent<BoxCollider2D>();
-		box.size = new Vector2(1.4f, 5.02f);
-		box.offset = new Vector2(0f, 1.93f);      // from the floor (-2.5) up
-		box.isTrigger = true;
-
-		Rigidbody2D rb = go.GetComponent<Rigidbody2D>();
-		if (rb == null) rb = go.AddComponent<Rigidbody2D>();
-		rb.isKinematic = true;
-		rb.gravityScale = 0f;
+		Box(go, 1.4f, 5.02f, 0f, 1.93f, true);      // from the floor (-2.5) up
+		Body(go, true, 1f, 0f);
 
 		GameObject[] containers = new GameObject[3];
 		for (int k = 0; k < 3; k++) {

@@ -20,7 +20,7 @@ public static class Make
 
 	public static GameObject Obj(string name, GameObject parent, bool active = true)
 	{
-		return Obj(name, parent == null ? null : parent.transform, active);
+		return Obj(name, parent.transform, active);
 	}
 
 	public static GameObject At(this GameObject go, float x, float y)
@@ -94,9 +94,9 @@ public static class Make
 
 	/// <summary>
 	/// Gives every still-null AudioClip field of c a blank clip named after the field, and every
-	/// null or empty AudioClip[] field arrayLength blank clips.
+	/// null or empty AudioClip[] field 3 blank clips.
 	/// </summary>
-	public static void FillClips(Component c, int arrayLength = 3)
+	public static void FillClips(Component c)
 	{
 		foreach (FieldInfo f in SerializedFields(c.GetType()))
 		{
@@ -107,7 +107,7 @@ public static class Make
 			else if (f.FieldType == typeof(AudioClip[]))
 			{
 				AudioClip[] a = (AudioClip[])f.GetValue(c);
-				if (a == null || a.Length == 0) f.SetValue(c, Clips(f.Name, arrayLength));
+				if (a == null || a.Length == 0) f.SetValue(c, Clips(f.Name, 3));
 			}
 		}
 	}
@@ -120,16 +120,14 @@ public static class Make
 	/// <summary>
 	/// The inspector's blank objects: every still-null public or [SerializeField] field of c of a
 	/// type in blankTypes gets its own new child object named after the field (with that
-	/// component), placed under parent (c's own object by default). [Serializable] class fields
+	/// component), placed under parent. [Serializable] class fields
 	/// (created when null) and arrays of them that already have a length are filled the same way,
 	/// each value under a child named after the field; GameObject/Text/Image arrays that already
 	/// have a length get their null slots filled. Fields named in skip are left alone.
 	/// </summary>
-	public static void Fill(Component c, GameObject parent = null, params string[] skip)
+	public static void Fill(Component c, GameObject parent, params string[] skip)
 	{
-		if (parent == null) parent = c.gameObject;
-		GameObject p = parent;
-		FillObject(c, delegate { return p; }, new HashSet<string>(skip), 0);
+		FillObject(c, delegate { return parent; }, new HashSet<string>(skip), 0);
 	}
 
 	/// <summary>Fill for a [Serializable] class value: its blank objects go directly under parent (fields named in skip are left alone).</summary>
@@ -222,7 +220,7 @@ public static class Make
 	}
 
 	/// <summary>The fields Unity would serialize: public or [SerializeField], not static.</summary>
-	public static IEnumerable<FieldInfo> SerializedFields(Type type)
+	static IEnumerable<FieldInfo> SerializedFields(Type type)
 	{
 		foreach (FieldInfo f in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
 		{

@@ -31,13 +31,10 @@ public static class Game
 {
 	public const string PrefsEnvironmentVariable = "GAME_PREFS";
 
-	/// <summary>~/.game_prefs (the user's home, or the current folder without one).</summary>
+	/// <summary>~/.game_prefs.</summary>
 	public static string DefaultPrefsPath()
 	{
-		string home = Environment.GetFolderPath(Environment.SpecialFolder.UserProfile);
-		if (string.IsNullOrEmpty(home)) home = Environment.GetEnvironmentVariable("HOME");
-		if (string.IsNullOrEmpty(home)) home = Directory.GetCurrentDirectory();
-		return Path.Combine(home, ".game_prefs");
+		return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), ".game_prefs");
 	}
 
 	/// <summary>
@@ -103,7 +100,6 @@ public static class Commands
 	/// </summary>
 	public static string Run(string line)
 	{
-		if (line == null) return "";
 		line = line.Trim();
 		if (line.Length == 0 || line.StartsWith("#")) return "";
 		string command = line, arg = null;
@@ -145,11 +141,8 @@ public static class Commands
 	public static string Show()
 	{
 		StringBuilder sb = new StringBuilder();
-		UnityEngine.Object[] texts = UnityEngine.Object.FindObjectsOfType(typeof(Text));
-		foreach (UnityEngine.Object o in texts)
+		foreach (Text t in UnityEngine.Object.FindObjectsOfType(typeof(Text)))
 		{
-			Text t = o as Text;
-			if (t == null) continue;
 			sb.Append(PathOf(t.transform)).Append(": ").Append(Flat(t.text)).Append('\n');
 		}
 		List<string> screens = new List<string>();
@@ -171,7 +164,7 @@ public static class Commands
 
 	/// <summary>
 	/// Calls the public method of the scene's component of that type, as a button's onClick does:
-	/// no argument, or one int, float, bool or string argument.
+	/// no argument, or one int, float or string argument.
 	/// </summary>
 	public static string Call(string typeName, string methodName, string arg)
 	{
@@ -231,8 +224,6 @@ public static class Commands
 		if (t == typeof(string)) { value = s; return true; }
 		if (t == typeof(int)) { int i; if (int.TryParse(s, NumberStyles.Integer, CultureInfo.InvariantCulture, out i)) { value = i; return true; } return false; }
 		if (t == typeof(float)) { float f; if (float.TryParse(s, NumberStyles.Float, CultureInfo.InvariantCulture, out f)) { value = f; return true; } return false; }
-		if (t == typeof(double)) { double d; if (double.TryParse(s, NumberStyles.Float, CultureInfo.InvariantCulture, out d)) { value = d; return true; } return false; }
-		if (t == typeof(bool)) { bool b; if (bool.TryParse(s, out b)) { value = b; return true; } if (s == "1" || s == "0") { value = s == "1"; return true; } return false; }
 		return false;
 	}
 

@@ -58,7 +58,7 @@ public static class Scene1
 
 		// The pool and its prefabs (bombs are taken from it by name).
 		Gameplay.Prefabs(pool);
-		wp.weapons = Data.Weapons(PoolPrefab(pool, "grenade"), PoolPrefab(pool, "mineBomb"));
+		wp.weapons = Data.Weapons(PoolPrefab(pool, Gameplay.GRENADE), PoolPrefab(pool, Gameplay.MINE));
 		wp.weaponTestIndex = 1;
 
 		GameObject canvas = Scenes.Canvas("Canvas");
@@ -106,21 +106,17 @@ public static class Scene1
 		BuildGameOverWorld(world, mgr, gom);
 
 		// ---------------------------------------------------------------- characters
+		// price texts and lock badges live on the character screen (BuildCharacterScreen made it).
 		charMgr.mainCharacters = new CharacterManager.MainChar[3];
 		for (int k = 0; k < 3; k++)
 		{
 			CharacterManager.MainChar c = new CharacterManager.MainChar();
 			c.characterGaf = Gameplay.CharacterGaf(k);
 			c.selectedPosX = Data.CharacterSelectedPosX[k];
+			GameObject slot = Make.Obj(Data.CharacterNames[k], charMgr.screen);
+			c.price = Make.Txt(slot, "price", "" + Data.CharacterPrices[k]);
+			c.lockedStatus = Make.Obj("locked", slot, k != 0);
 			charMgr.mainCharacters[k] = c;
-		}
-		// price texts and lock badges live on the character screen (BuildCharacterScreen made it).
-		GameObject charScreen = charMgr.screen;
-		for (int k = 0; k < 3; k++)
-		{
-			GameObject slot = Make.Obj(Data.CharacterNames[k], charScreen);
-			charMgr.mainCharacters[k].price = Make.Txt(slot, "price", "" + Data.CharacterPrices[k]);
-			charMgr.mainCharacters[k].lockedStatus = Make.Obj("locked", slot, k != 0);
 		}
 
 		// ---------------------------------------------------------------- the rest
@@ -143,12 +139,11 @@ public static class Scene1
 
 	// ==================================================================== helpers
 
-	/// <summary>The pool prefab of that name (set by Gameplay.Prefabs), or null.</summary>
-	public static GameObject PoolPrefab(ObjectPool pool, string name)
+	/// <summary>The pool prefab of that name (set by Gameplay.Prefabs).</summary>
+	static GameObject PoolPrefab(ObjectPool pool, string name)
 	{
-		if (pool.objectPrefabs == null) return null;
 		foreach (GameObject p in pool.objectPrefabs)
-			if (p != null && p.name == name) return p;
+			if (p.name == name) return p;
 		return null;
 	}
 
@@ -661,9 +656,7 @@ public static class Scene1
 		iap.onSuccess = inApp.onSuccess;
 		iap.onFailure = inApp.onFailure;
 		iap.onCanceled = inApp.onCanceled;
-		iap.onRestored = inApp.onRestored;
 		iap.onProductRequestSuccess = inApp.onProductRequestSuccess;
-		iap.onProductRequestFailure = inApp.onProductRequestFailure;
 		iap.onRestoreComplete = inApp.onRestoreComplete;
 
 		inApp.rewardNotifyContainer = Make.Warning(canvas, "iapReward");

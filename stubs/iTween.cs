@@ -246,8 +246,6 @@ public class iTween
 			return (float)(1 - Math.Sqrt(1 - t * t));
 		case "easeOutCirc":
 			return (float)Math.Sqrt(1 - (t - 1) * (t - 1));
-		case "easeInBounce":
-			return (float)(1 - bounceOut(1 - t));
 		case "easeOutBounce":
 			return (float)bounceOut(t);
 		case "easeInElastic":

@@ -35,10 +35,6 @@ namespace GAF.Core
 		public int startFrame;
 		public int endFrame;
 
-		public GAFSequence()
-		{
-		}
-
 		public GAFSequence(string name, int startFrame, int endFrame)
 		{
 			this.name = name;
@@ -66,12 +62,11 @@ namespace GAF.Core
 		public float frameRate = 30f;
 		public GAFMovieClipSettings settings = new GAFMovieClipSettings();
 
-		// Playing state: the sequence, the frame the clip is on, whether it plays and loops. A copy
-		// made by Instantiate starts without them.
-		[NonSerialized] public string currentSequence;
-		[NonSerialized] public int currentFrame;
-		[NonSerialized] public bool isPlaying;
-		[NonSerialized] public bool isLooping;
+		// Playing state: the frame the clip is on, whether it plays and loops. A copy made by
+		// Instantiate starts without them.
+		int currentFrame;
+		bool isPlaying;
+		bool isLooping;
 
 		class FrameTrigger
 		{
@@ -80,19 +75,10 @@ namespace GAF.Core
 			public string method;
 		}
 
-		List<FrameTrigger> triggers;
+		List<FrameTrigger> triggers = new List<FrameTrigger>();
 		GAFSequence sequence;
 		float frameTime;
 		int changeCount;
-
-		List<FrameTrigger> Triggers
-		{
-			get
-			{
-				if (triggers == null) triggers = new List<FrameTrigger>();
-				return triggers;
-			}
-		}
 
 		void OnEnable()
 		{
@@ -151,7 +137,6 @@ namespace GAF.Core
 				return;
 			}
 			sequence = seq;
-			currentSequence = seq.name;
 			isLooping = loop;
 			isPlaying = true;
 			frameTime = 0;
@@ -168,19 +153,18 @@ namespace GAF.Core
 			t.target = target;
 			t.frame = frame;
 			t.method = methodName;
-			Triggers.Add(t);
+			triggers.Add(t);
 		}
 
 		public void clearAllTriggeredAnimSet()
 		{
-			Triggers.Clear();
+			triggers.Clear();
 		}
 
 		GAFSequence findSequence(string name)
 		{
-			if (sequences == null) return null;
 			for (int i = 0; i <= sequences.Count - 1; i++) {
-				if (sequences[i] != null && sequences[i].name == name) return sequences[i];
+				if (sequences[i].name == name) return sequences[i];
 			}
 			return null;
 		}
@@ -192,7 +176,7 @@ namespace GAF.Core
 				return;
 			}
 			if (!isActiveAndEnabled) return;
-			if (!isPlaying || sequence == null || frameRate <= 0) return;
+			if (!isPlaying) return;
 
 			float step = 1f / frameRate;
 			frameTime += dt;
@@ -222,9 +206,8 @@ namespace GAF.Core
 		void enterFrame(int frame)
 		{
 			currentFrame = frame;
-			if (sequence != null && frame >= sequence.endFrame && !isLooping) isPlaying = false;
+			if (frame >= sequence.endFrame && !isLooping) isPlaying = false;
 
-			if (triggers == null || triggers.Count == 0) return;
 			FrameTrigger[] all = triggers.ToArray();
 			int change = changeCount;
 			for (int i = 0; i <= all.Length - 1; i++) {

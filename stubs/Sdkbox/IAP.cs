@@ -16,10 +16,6 @@ namespace Sdkbox
 		public string name;
 		public string price;
 
-		public Product()
-		{
-		}
-
 		public Product(string id, string name, string price)
 		{
 			this.id = id;
@@ -41,9 +37,7 @@ namespace Sdkbox
 		public Action<Product> onSuccess;
 		public Action<Product, string> onFailure;
 		public Action<Product> onCanceled;
-		public Action<Product> onRestored;
 		public Action<Product[]> onProductRequestSuccess;
-		public Action<string> onProductRequestFailure;
 		public Action<string> onRestoreComplete;
 
 		List<Action> answers = new List<Action>();
@@ -88,20 +82,18 @@ namespace Sdkbox
 		Product findProduct(string id)
 		{
 			for (int i = 0; i <= products.Count - 1; i++) {
-				if (products[i] != null && products[i].id == id) return products[i];
+				if (products[i].id == id) return products[i];
 			}
 			return null;
 		}
 
 		void answer(Action a)
 		{
-			if (answers == null) answers = new List<Action>();
 			answers.Add(a);
 		}
 
 		void Update()
 		{
-			if (answers == null || answers.Count == 0) return;
 			Action[] now = answers.ToArray();
 			answers.Clear();
 			for (int i = 0; i <= now.Length - 1; i++) now[i]();

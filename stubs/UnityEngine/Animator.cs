@@ -31,14 +31,11 @@ namespace UnityEngine {
 		[NonSerialized] float m_Time;
 		[NonSerialized] bool m_Finished;
 
-		// Stand-in helpers (read-only): the playing state's name and its time.
-
-		public AnimState AddState(string name, float length, bool loop, params AnimEvent[] events) {
+		public void AddState(string name, float length, bool loop, params AnimEvent[] events) {
 			AnimState s = new AnimState { name = name, length = length, loop = loop };
-			if (events != null) s.events.AddRange(events);
+			s.events.AddRange(events);
 			states.Add(s);
 			if (m_Live && m_Current == null) Begin(s);
-			return s;
 		}
 
 		// Restarts that state; an unknown state only logs a warning.
@@ -49,7 +46,7 @@ namespace UnityEngine {
 		}
 
 		AnimState Find(string stateName) {
-			foreach (AnimState s in states) if (s != null && s.name == stateName) return s;
+			foreach (AnimState s in states) if (s.name == stateName) return s;
 			return null;
 		}
 
@@ -91,9 +88,7 @@ namespace UnityEngine {
 
 		// Events with from <= time < to (or <= to at the end of a pass; times past the end count as the end).
 		void Fire(AnimState s, float from, float to, bool end) {
-			if (s.events == null) return;
 			foreach (AnimEvent e in s.events.ToArray()) {
-				if (e == null || string.IsNullOrEmpty(e.function)) continue;
 				float at = s.length > 0f ? Math.Min(e.time, s.length) : 0f;
 				if (at >= from && (at < to || (end && at <= to))) {
 					if (m_Current != s || m_Destroyed || !m_Live) return;

@@ -13,8 +13,6 @@ namespace UnityEngine {
 		internal bool m_IsAsset;            // a prefab root made by Host.Prefab (its children are assets too)
 		internal bool m_DontDestroyOnLoad;  // set on roots by DontDestroyOnLoad
 
-		public GameObject() : this("New Game Object") { }
-
 		// A new root object in the scene, with a Transform.
 		public GameObject(string name) {
 			this.name = name;

@@ -101,7 +101,7 @@ namespace UnityEngine {
 
 			// Fixed steps of game time: FixedUpdate, then physics (and its messages).
 			double step = Time.fixedDeltaTime;
-			while (step > 0 && fixedTime + step <= gameTime + 1e-9) {
+			while (fixedTime + step <= gameTime + 1e-9) {
 				fixedTime += step;
 				inFixedStep = true;
 				try {
@@ -130,7 +130,6 @@ namespace UnityEngine {
 					try { a.Advance(deltaTime * a.speed); } catch (Exception e) { Report(e); }
 				}
 			}
-			AudioSource.AdvanceAll(unscaledDeltaTime);
 
 			Host.FireTick(deltaTime);
 
@@ -430,7 +429,7 @@ namespace UnityEngine {
 			PlayerPrefs.Load(null);
 			Host.ClearTick();
 			UI.Graphic.ResetFades();
-			AudioSource.ResetAll();
+			AudioListener.volume = 1f;
 			Application.targetFrameRate = -1;
 			Physics2D.Reset();
 		}

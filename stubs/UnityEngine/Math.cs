@@ -4,16 +4,14 @@ using System.Globalization;
 
 namespace UnityEngine {
 
-	public struct Vector2 : IEquatable<Vector2> {
+	public struct Vector2 {
 		public float x;
 		public float y;
 
 		public Vector2(float x, float y) { this.x = x; this.y = y; }
 
 		public static Vector2 zero { get { return new Vector2(0f, 0f); } }
-		public static Vector2 one { get { return new Vector2(1f, 1f); } }
 		public static Vector2 up { get { return new Vector2(0f, 1f); } }
-		public static Vector2 down { get { return new Vector2(0f, -1f); } }
 		public static Vector2 left { get { return new Vector2(-1f, 0f); } }
 		public static Vector2 right { get { return new Vector2(1f, 0f); } }
 
@@ -28,22 +26,16 @@ namespace UnityEngine {
 		public static Vector2 operator *(Vector2 a, float d) { return new Vector2(a.x * d, a.y * d); }
 		public static Vector2 operator *(float d, Vector2 a) { return new Vector2(a.x * d, a.y * d); }
 		public static Vector2 operator /(Vector2 a, float d) { return new Vector2(a.x / d, a.y / d); }
-		// As in Unity: equal when closer than 1e-5.
-		public static bool operator ==(Vector2 a, Vector2 b) { return (a - b).sqrMagnitude < 9.99999944E-11f; }
-		public static bool operator !=(Vector2 a, Vector2 b) { return !(a == b); }
 
 		public static implicit operator Vector3(Vector2 v) { return new Vector3(v.x, v.y, 0f); }
 		public static implicit operator Vector2(Vector3 v) { return new Vector2(v.x, v.y); }
 
-		public bool Equals(Vector2 other) { return x.Equals(other.x) && y.Equals(other.y); }
-		public override bool Equals(object other) { return other is Vector2 && Equals((Vector2)other); }
-		public override int GetHashCode() { return x.GetHashCode() ^ (y.GetHashCode() << 2); }
 		public override string ToString() {
 			return string.Format(CultureInfo.InvariantCulture, "({0:F2}, {1:F2})", x, y);
 		}
 	}
 
-	public struct Vector3 : IEquatable<Vector3> {
+	public struct Vector3 {
 		public float x;
 		public float y;
 		public float z;
@@ -51,19 +43,11 @@ namespace UnityEngine {
 		public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
 		public Vector3(float x, float y) { this.x = x; this.y = y; this.z = 0f; }
 
-		public static Vector3 zero { get { return new Vector3(0f, 0f, 0f); } }
-		public static Vector3 one { get { return new Vector3(1f, 1f, 1f); } }
-		public static Vector3 up { get { return new Vector3(0f, 1f, 0f); } }
-		public static Vector3 down { get { return new Vector3(0f, -1f, 0f); } }
-		public static Vector3 left { get { return new Vector3(-1f, 0f, 0f); } }
-		public static Vector3 right { get { return new Vector3(1f, 0f, 0f); } }
 		public static Vector3 forward { get { return new Vector3(0f, 0f, 1f); } }
-		public static Vector3 back { get { return new Vector3(0f, 0f, -1f); } }
 
 		public float magnitude { get { return (float)Math.Sqrt(x * x + y * y + z * z); } }
 		public float sqrMagnitude { get { return x * x + y * y + z * z; } }
 
-		public static float Distance(Vector3 a, Vector3 b) { return (a - b).magnitude; }
 		public static Vector3 Scale(Vector3 a, Vector3 b) { return new Vector3(a.x * b.x, a.y * b.y, a.z * b.z); }
 
 		public static Vector3 operator +(Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
@@ -72,18 +56,13 @@ namespace UnityEngine {
 		public static Vector3 operator *(Vector3 a, float d) { return new Vector3(a.x * d, a.y * d, a.z * d); }
 		public static Vector3 operator *(float d, Vector3 a) { return new Vector3(a.x * d, a.y * d, a.z * d); }
 		public static Vector3 operator /(Vector3 a, float d) { return new Vector3(a.x / d, a.y / d, a.z / d); }
-		public static bool operator ==(Vector3 a, Vector3 b) { return (a - b).sqrMagnitude < 9.99999944E-11f; }
-		public static bool operator !=(Vector3 a, Vector3 b) { return !(a == b); }
 
-		public bool Equals(Vector3 other) { return x.Equals(other.x) && y.Equals(other.y) && z.Equals(other.z); }
-		public override bool Equals(object other) { return other is Vector3 && Equals((Vector3)other); }
-		public override int GetHashCode() { return x.GetHashCode() ^ (y.GetHashCode() << 2) ^ (z.GetHashCode() >> 2); }
 		public override string ToString() {
 			return string.Format(CultureInfo.InvariantCulture, "({0:F2}, {1:F2}, {2:F2})", x, y, z);
 		}
 	}
 
-	public struct Quaternion : IEquatable<Quaternion> {
+	public struct Quaternion {
 		public float x;
 		public float y;
 		public float z;
@@ -110,20 +89,13 @@ namespace UnityEngine {
 				a.w * b.z + a.z * b.w + a.x * b.y - a.y * b.x,
 				a.w * b.w - a.x * b.x - a.y * b.y - a.z * b.z);
 		}
-		public static bool operator ==(Quaternion a, Quaternion b) {
-			return Math.Abs(a.x * b.x + a.y * b.y + a.z * b.z + a.w * b.w) > 0.999999f;
-		}
-		public static bool operator !=(Quaternion a, Quaternion b) { return !(a == b); }
 
-		public bool Equals(Quaternion o) { return x.Equals(o.x) && y.Equals(o.y) && z.Equals(o.z) && w.Equals(o.w); }
-		public override bool Equals(object other) { return other is Quaternion && Equals((Quaternion)other); }
-		public override int GetHashCode() { return x.GetHashCode() ^ (y.GetHashCode() << 2) ^ (z.GetHashCode() >> 2) ^ (w.GetHashCode() >> 1); }
 		public override string ToString() {
 			return string.Format(CultureInfo.InvariantCulture, "({0:F5}, {1:F5}, {2:F5}, {3:F5})", x, y, z, w);
 		}
 	}
 
-	public struct Color : IEquatable<Color> {
+	public struct Color {
 		public float r;
 		public float g;
 		public float b;
@@ -135,9 +107,7 @@ namespace UnityEngine {
 		public static Color red { get { return new Color(1f, 0f, 0f, 1f); } }
 		public static Color green { get { return new Color(0f, 1f, 0f, 1f); } }
 		public static Color white { get { return new Color(1f, 1f, 1f, 1f); } }
-		public static Color black { get { return new Color(0f, 0f, 0f, 1f); } }
 		public static Color grey { get { return new Color(0.5f, 0.5f, 0.5f, 1f); } }
-		public static Color clear { get { return new Color(0f, 0f, 0f, 0f); } }
 
 		// As in Unity: compared like Vector4s, equal when closer than 1e-5.
 		public static bool operator ==(Color p, Color q) {

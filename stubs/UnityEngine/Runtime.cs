@@ -12,7 +12,6 @@ namespace UnityEngine {
 
 	public static class Time {
 		static float s_TimeScale = 1f;
-		static float s_FixedDeltaTime = 0.02f;
 
 		public static float timeScale {
 			get { return s_TimeScale; }
@@ -22,12 +21,9 @@ namespace UnityEngine {
 			}
 		}
 
-		public static float fixedDeltaTime {
-			get { return s_FixedDeltaTime; }
-			set { if (value > 0f) s_FixedDeltaTime = value; }
-		}
+		public static float fixedDeltaTime { get { return 0.02f; } }
 
-		internal static void ResetSettings() { s_TimeScale = 1f; s_FixedDeltaTime = 0.02f; }
+		internal static void ResetSettings() { s_TimeScale = 1f; }
 	}
 
 	// One line on standard output per message.
@@ -38,7 +34,7 @@ namespace UnityEngine {
 		static string Text(object message) { return message == null ? "Null" : message.ToString(); }
 	}
 
-	public enum NetworkReachability { NotReachable = 0, ReachableViaCarrierDataNetwork = 1, ReachableViaLocalAreaNetwork = 2 }
+	public enum NetworkReachability { NotReachable = 0, ReachableViaLocalAreaNetwork = 2 }
 
 	public static class Application {
 		public static string version { get { return "1.0"; } }
@@ -145,7 +141,7 @@ namespace UnityEngine {
 		public static bool GetKeyUp(KeyCode key) { return false; }
 	}
 
-	public enum QualityLevel { Fastest = 0, Fast = 1, Simple = 2, Good = 3, Beautiful = 4, Fantastic = 5 }
+	public enum QualityLevel { Fastest = 0, Good = 3 }
 
 	public static class QualitySettings {
 		public static QualityLevel currentLevel = QualityLevel.Good;

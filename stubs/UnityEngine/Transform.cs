@@ -20,7 +20,6 @@ namespace UnityEngine {
 			set { SetParent(value, true); }
 		}
 
-		public Transform root { get { return Root; } }
 		internal Transform Root {
 			get {
 				Transform t = this;

@@ -6,7 +6,6 @@ using System.Collections.Generic;
 namespace UnityEngine {
 
 	public class Renderer : Component {
-		public bool enabled = true;
 		public string sortingLayerName = "Default";
 	}
 
