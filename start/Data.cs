@@ -28,7 +28,6 @@ public static class Data
 			p.stationName = StationNames[i];
 			p.stationNamesBillBoard = billboards[i];
 			p.secondsOpenDoor = 20f;
-			p.intervalZombyGenOnStation = 1.25f;
 			p.weaponToUnlockName = "";
 			p.weaponToUnlckNme2 = "";
 			p.duckCountStation = 5 + i / 2;
@@ -186,11 +185,8 @@ public static class Data
 		WeaponProperties.Weapon w = new WeaponProperties.Weapon();
 		w.name = name;
 		w.screenName = screenName;
-		w.isLocked = false;
-		w.isEnable = true;
 		w.damage = damage;
 		w.magazineLoad = magazine;
-		w.blowBackBulletStrength = 1f;
 		w.accuracy = accuracy;
 		w.uiCounterKind = ui;
 		w.bulletCapPos = cap;
@@ -220,9 +216,6 @@ public static class Data
 			u.isBombWeps = w.isBomb;
 			u.isSuperWeapon = w.isSniper || w.isMinigun;
 			u.isLock = w.isLocked;
-			u.isEnable = true;
-			u.fireLevel = 1;
-			u.loadLevel = 1;
 			u.locationToUnlock = UnlockLocation(w.name);
 			int tier = 1 + i / 3;
 			u.gunLevel = new Upgrades.GunLevelProperties[5];
@@ -265,8 +258,6 @@ public static class Data
 		u.unlockCost = unlockCost;
 		u.styleIsBuying = buyMultiplier > 0;
 		u.buyMultiplier = buyMultiplier;
-		u.currentLevel = 1;
-		u.buyCount = 1;
 		u.level = new Upgrades.ItemLevelProperties[values.Length];
 		for (int l = 0; l < values.Length; l++)
 		{

@@ -215,7 +215,6 @@ public static class Gameplay {
 
 		e.speed = speed;
 		e.life = life;
-		e.biteSecRepititions = 0.5f;
 		e.biteDamage = BITE_DAMAGE;
 		e.kindOfEnemy = name;
 		e.isAdictEnemy = addict;
@@ -237,7 +236,6 @@ public static class Gameplay {
 			e.policeShield = Sprite(go, "policeShield", 0.6f, -2.0f);
 			e.policeArmorVal = 25f;
 		}
-		e.hasRotateOnDeath = false;
 		return go;
 	}
 
@@ -521,7 +519,6 @@ public static class Gameplay {
 		GameObject pinUzi = Child(go, "bulletPinPointUzi", 0.4f, 2.1f);
 		pinUzi.tag = "bulletPinPointUzi";
 
-		d.life = 1f;
 		d.moveSpeed = 0.05f;
 		d.MOMMY_D_MAX_LESSTHAN_X = -1.7f;
 		// horizontal forces of the 5 mines of one throw (MineBomb: (x + rand(-10,33)) * 1.77)

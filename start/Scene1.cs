@@ -59,7 +59,6 @@ public static class Scene1
 		// The pool and its prefabs (bombs are taken from it by name).
 		Gameplay.Prefabs(pool);
 		wp.weapons = Data.Weapons(PoolPrefab(pool, Gameplay.GRENADE), PoolPrefab(pool, Gameplay.MINE));
-		wp.weaponTestIndex = 1;
 
 		GameObject canvas = Scenes.Canvas("Canvas");
 
@@ -67,11 +66,9 @@ public static class Scene1
 		BuildSounds(sound, szm, subway);
 
 		// ---------------------------------------------------------------- GameVars
-		gv.saveFileName = "save1";
 		gv.adMob = adMob;
 		gv.canvas = canvas;
 		gv.groundSpeed = 0.1f;
-		gv.gameSpeed = 1.23f;
 		gv.ENEMY_ARRAY = new List<string>();
 		gv.colliderFromZombies = world.transform.Find("colliderFromZombies").gameObject;
 
@@ -410,7 +407,6 @@ public static class Scene1
 		GameObject shop = Make.Obj("upgrade", canvas, false);
 		mgr.upgradeScreen = shop;
 
-		upgrades.saveFileName = "lorravel";
 		upgrades.gunUpgrade = Data.GunUpgrades(wp.weapons);
 		upgrades.itemUpgrade = Data.ItemUpgrades();
 
@@ -578,8 +574,6 @@ public static class Scene1
 	{
 		DisableOnSeconds d = go.Add<DisableOnSeconds>();
 		d.sec = seconds;
-		d.onStart = false;
-		d.onEnableGameObject = true;
 	}
 
 	static void BuildNewWeaponNote(GameObject canvas, Manager mgr)
@@ -669,9 +663,7 @@ public static class Scene1
 
 	static void BuildStation(GameObject world, Station station, GameVars gv)
 	{
-		station.samp_stagenum = 0;
 		station.FIRST_HINTO = 30;
-		station.delayTimeOnStationBeforeDoorOpen = 12f;
 		station.stationNames = (string[])Data.StationNames.Clone();
 
 		// Skies, from morning (stations 0-1) to night (11 on).
