@@ -217,29 +217,23 @@ public static class lorravelTools {
 	//----------------------------------------- shuffles (in place)
 
 	public static void RandomizeIntArrayList(List<int> list){
-		for(int i = list.Count - 1; i >= 1; i--){
-			int j = rnd.Next(i + 1);
-			int tmp = list[i];
-			list[i] = list[j];
-			list[j] = tmp;
-		}
+		shuffle(list);
 	}
 
 	public static void RandomizeStringArrayList(List<string> list){
-		for(int i = list.Count - 1; i >= 1; i--){
-			int j = rnd.Next(i + 1);
-			string tmp = list[i];
-			list[i] = list[j];
-			list[j] = tmp;
-		}
+		shuffle(list);
 	}
 
 	public static void RandomizeAudioClip(AudioClip[] arr){
-		for(int i = arr.Length - 1; i >= 1; i--){
+		shuffle(arr);
+	}
+
+	static void shuffle<T>(IList<T> list){
+		for(int i = list.Count - 1; i >= 1; i--){
 			int j = rnd.Next(i + 1);
-			AudioClip tmp = arr[i];
-			arr[i] = arr[j];
-			arr[j] = tmp;
+			T tmp = list[i];
+			list[i] = list[j];
+			list[j] = tmp;
 		}
 	}
 }

@@ -24,17 +24,7 @@ namespace UnityEngine {
 
 		internal static Object Instantiate(Object original) {
 			if (original == null) throw new ArgumentException("The Object you want to instantiate is null.");
-			GameObject srcRoot = original as GameObject;
-			if ((object)srcRoot == null && original is Component) srcRoot = ((Component)original).m_GameObject;
-			if ((object)srcRoot == null) {
-				// Not part of a GameObject (e.g. an AudioClip): a field-by-field copy.
-				Object copy = (Object)RuntimeHelpers.GetUninitializedObject(original.GetType());
-				foreach (FieldInfo f in AllFields(original.GetType())) f.SetValue(copy, f.GetValue(original));
-				copy.m_Destroyed = false;
-				copy.name = original.name + "(Clone)";
-				return copy;
-			}
-
+			GameObject srcRoot = (GameObject)original;
 			Dictionary<Object, Object> map = new Dictionary<Object, Object>(ReferenceEqualityComparer.Instance);
 			List<KeyValuePair<Component, Component>> pairs = new List<KeyValuePair<Component, Component>>();
 			GameObject root = CloneTree(srcRoot, null, map, pairs);
@@ -47,9 +37,7 @@ namespace UnityEngine {
 			foreach (KeyValuePair<Component, Component> p in pairs) CopyComponent(p.Key, p.Value, map);
 			foreach (KeyValuePair<Component, Component> p in pairs) Engine.Register(p.Value);
 			Engine.Refresh(root);
-
-			Object result;
-			return map.TryGetValue(original, out result) ? result : root;
+			return root;
 		}
 
 		static GameObject CloneTree(GameObject src, Transform parent, Dictionary<Object, Object> map, List<KeyValuePair<Component, Component>> pairs) {
@@ -111,11 +99,6 @@ namespace UnityEngine {
 			result = list.ToArray();
 			lock (fieldCache) fieldCache[type] = result;
 			return result;
-		}
-
-		static IEnumerable<FieldInfo> AllFields(Type type) {
-			for (Type t = type; t != null && t != typeof(object); t = t.BaseType)
-				foreach (FieldInfo f in t.GetFields(Declared)) if (!f.IsLiteral) yield return f;
 		}
 
 #pragma warning disable SYSLIB0050

@@ -138,21 +138,10 @@ namespace UnityEngine {
 
 		// --- static lookups: active scene objects only ---
 
-		// By name, or by a path "a/b/c" of names up the hierarchy ("/a/b" must start at a root).
+		// By name (the game looks up no paths).
 		public static GameObject Find(string name) {
-			if (name == null) return null;
-			bool rooted = name.StartsWith("/");
-			string[] parts = name.Trim('/').Split('/');
-			foreach (GameObject go in Engine.objects) {
-				if (!go.InScene || !go.activeInHierarchy) continue;
-				Transform t = go.m_Transform;
-				bool ok = true;
-				for (int i = parts.Length - 1; i >= 0; i--) {
-					if ((object)t == null || t.m_GameObject.name != parts[i]) { ok = false; break; }
-					t = t.m_Parent;
-				}
-				if (ok && (!rooted || (object)t == null)) return go;
-			}
+			foreach (GameObject go in Engine.objects)
+				if (go.name == name && go.InScene && go.activeInHierarchy) return go;
 			return null;
 		}
 

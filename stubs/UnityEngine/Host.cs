@@ -85,7 +85,6 @@ namespace UnityEngine {
 		internal static double gameTime, realTime, fixedTime;
 		internal static float deltaTime, unscaledDeltaTime;
 		internal static bool inFixedStep;
-		internal static int frameCount;
 
 		// ---------------------------------------------------------------- frame loop
 
@@ -95,7 +94,6 @@ namespace UnityEngine {
 			gameTime += dt;
 			deltaTime = (float)dt;
 			unscaledDeltaTime = (float)FrameTime;
-			frameCount++;
 
 			StartPass();
 
@@ -309,7 +307,7 @@ namespace UnityEngine {
 		}
 
 		// Components (or GameObjects) of that type on active scene objects.
-		internal static IEnumerable<Object> FindAll(Type type, bool first) {
+		internal static IEnumerable<Object> FindAll(Type type) {
 			bool wantsObject = type.IsAssignableFrom(typeof(GameObject));
 			foreach (GameObject g in objects.ToArray()) {
 				if (!g.InScene || !g.activeInHierarchy) continue;
@@ -424,7 +422,6 @@ namespace UnityEngine {
 			gameTime = realTime = fixedTime = 0;
 			deltaTime = unscaledDeltaTime = 0f;
 			inFixedStep = false;
-			frameCount = 0;
 			Time.ResetSettings();
 			PlayerPrefs.Load(null);
 			Host.ClearTick();

@@ -33,9 +33,8 @@ namespace UnityEngine {
 		public override int GetHashCode() { return base.GetHashCode(); }
 		public override string ToString() { return name + " (" + GetType().FullName + ")"; }
 
-		// Clones a GameObject tree (or the tree of a component's GameObject, returning the clone's
-		// matching component) as Unity's serialisation does; the clone is in the scene, named
-		// "<name>(Clone)", and gets Awake/OnEnable if it is active.
+		// Clones a GameObject tree (the game clones no other object) as Unity's serialisation does;
+		// the clone is in the scene, named "<name>(Clone)", and gets Awake/OnEnable if it is active.
 		public static Object Instantiate(Object original) { return Cloner.Instantiate(original); }
 		public static T Instantiate<T>(T original) where T : Object { return (T)Cloner.Instantiate(original); }
 
@@ -56,7 +55,7 @@ namespace UnityEngine {
 
 		// The first component of that type (or GameObject) on an active scene object, or null.
 		public static Object FindObjectOfType(Type type) {
-			foreach (Object o in Engine.FindAll(type, true)) return o;
+			foreach (Object o in Engine.FindAll(type)) return o;
 			return null;
 		}
 		public static T FindObjectOfType<T>() where T : Object { return (T)FindObjectOfType(typeof(T)); }
@@ -64,7 +63,7 @@ namespace UnityEngine {
 		// All of them, as an array whose element type is `type` (so `as AudioSource[]` works).
 		public static Object[] FindObjectsOfType(Type type) {
 			List<Object> found = new List<Object>();
-			foreach (Object o in Engine.FindAll(type, false)) found.Add(o);
+			foreach (Object o in Engine.FindAll(type)) found.Add(o);
 			Array result = Array.CreateInstance(type, found.Count);
 			for (int i = 0; i < found.Count; i++) result.SetValue(found[i], i);
 			return (Object[])result;

@@ -37,7 +37,6 @@ namespace UnityEngine {
 
 		// A direct child by name, or a path "a/b" of names down the hierarchy (inactive ones too).
 		public Transform Find(string n) {
-			if (n == null) return null;
 			Transform t = this;
 			foreach (string part in n.Split('/')) {
 				if (part.Length == 0) continue;
