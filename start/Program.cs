@@ -184,15 +184,12 @@ public static class Commands
 			if (arg == null)
 			{
 				if (ps.Length == 0) { method = m; args = new object[0]; break; }
-				if (ps.Length == 1 && ps[0].HasDefaultValue) { method = m; args = new object[] { ps[0].DefaultValue }; }
 			}
-			else if (ps.Length == 1 || (ps.Length > 1 && ps[1].HasDefaultValue))
+			else if (ps.Length == 1)
 			{
 				object value;
 				if (!Convert(arg, ps[0].ParameterType, out value)) { why = "cannot pass \"" + arg + "\" as " + ps[0].ParameterType.Name; continue; }
-				args = new object[ps.Length];
-				args[0] = value;
-				for (int i = 1; i < ps.Length; i++) args[i] = ps[i].DefaultValue;
+				args = new object[] { value };
 				method = m;
 				break;
 			}
