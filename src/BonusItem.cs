@@ -9,7 +9,7 @@ public class BonusItem : MonoBehaviour {
 
 	public int chosen;
 
-	public List<int> unlockWeps = new List<int>();
+	public static List<int> unlockWeps = new List<int>();
 
 	// Use this for initialization
 	void Start () {
@@ -31,7 +31,7 @@ public class BonusItem : MonoBehaviour {
 		}
 
 		// The list is built and shuffled only while the flag is false, then the flag is set, so
-		// later enables reuse this list.
+		// later enables of any bonus object reuse this shared list.
 		if (!GameVars.instance.naRandomizeNaUngBonusWeps){
 			unlockWeps = new List<int>();
 			// Indices start at 2 because chosen subtracts 2, so weapon index 2 maps to weapons[0].

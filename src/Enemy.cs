@@ -725,6 +725,7 @@ public class Enemy : MonoBehaviour {
 
 		// Hits are ignored until tanggalFreshness runs 0.1s after spawning.
 		wagMunaIHitKcFreshPa = true;
+		isDead = false;
 
 		if ( !isAdictEnemy && GameVars.instance.ON_THE_SUBWAY && !SubwayManager.instance.isFlasingGun && !GameVars.instance.isNightVisionOn ) {
 			showEye ();
@@ -797,7 +798,6 @@ public class Enemy : MonoBehaviour {
 		isNaGranadaNa = false;
 		gatcha = false;
 		sugodMgaKapatid = false;
-		isDead = false;
 
 		isIdle = false;
 		

@@ -360,6 +360,7 @@ public string stationUnlockWeaponName;
 		ObjectPool.instance.GetObjectForType("duck", true, new Vector2(11f,-1.47f));
 		ObjectPool.instance.GetObjectForType("duck", true, new Vector2(12f,-1.47f));
 		ObjectPool.instance.GetObjectForType("duck", true, new Vector2(13f,-1.47f));
+		ObjectPool.instance.GetObjectForType("duck", true, new Vector2(14f,-1.47f));
 	}
 	void generate7Ducks(){
 		ObjectPool.instance.GetObjectForType("duck", true, new Vector2(10f,-1.47f));
@@ -426,7 +427,8 @@ public string stationUnlockWeaponName;
 		// station checks below return.
 		if(Station.instance.HIHINTO_MAGREADY){
 			if(SON_IS_CALLING){
-				for(int g=1; g<= lorravelTools.randomInt(1 + WeaponProperties.instance.addXP(),3 + WeaponProperties.instance.addXP());g++){
+				int burst = lorravelTools.randomInt(1 + WeaponProperties.instance.addXP(),3 + WeaponProperties.instance.addXP());
+				for(int g=1; g<= burst;g++){
 					Invoke(ENEMY_ARRAY[lorravelTools.randomInt(0,ENEMY_ARRAY.Count-1)],lorravelTools.randomDecimal(0,1.55f));
 				}
 			}
@@ -562,7 +564,8 @@ public string stationUnlockWeaponName;
 		// The loop runs from 1+call_bonus up to the drawn value plus call_bonus, so the number of
 		// Invokes equals the drawn value. With call_bonus 2 and dificulty 5, drawing 4 spawns
 		// g=3..6, which is 4 enemies, each queued at a random delay of up to 1.55 s.
-		for(int g=1 + call_bonus; g<= lorravelTools.randomInt(1 + call_bonus,dificulty) + call_bonus;g++){
+		int drawn = lorravelTools.randomInt(1 + call_bonus,dificulty) + call_bonus;
+		for(int g=1 + call_bonus; g<= drawn;g++){
 			Invoke(ENEMY_ARRAY[lorravelTools.randomInt(0,ENEMY_ARRAY.Count-1)],lorravelTools.randomDecimal(0,1.55f));
 		}
 	}

@@ -79,6 +79,7 @@ public class MineBomb : MonoBehaviour {
 			if (this.transform.position.y <= -2.46f){
 				isOnTheGroundNa = true;
 				rigidBody.isKinematic = true;
+				rigidBody.velocity = new Vector2(0,0);
 			}
 		}
 

@@ -95,8 +95,9 @@ public class SoundZombyManager : MonoBehaviour {
 		CancelInvoke("canAnoUnNa");
 		CancelInvoke("canManingitGirlNa");
 		CancelInvoke("canBruhaNa");
-		// Several lines below check canTransformZombySound but canTransZomNa and canBitNa are not
-		// cancelled above; a pending one only sets its flag true again.
+		CancelInvoke("canArayNa");
+		CancelInvoke("canTransZomNa");
+		CancelInvoke("canBitNa");
 		nagsasalitaPaAngTagaNexSt=false;
 		nagsasalitaPaSiManulak=false;
 		canDeads=true;

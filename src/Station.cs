@@ -232,10 +232,11 @@ public class Station : MonoBehaviour {
 
         int maxnum;
         maxnum = eachStationProperties[stage_num].ZOMBY.zombyMaxGenStation;
-        // The upper bound is re-evaluated on every pass, so the random count is redrawn each
-        // iteration. Both bounds are shifted by addXP, e.g. max 3 with addXP 2 draws from 3 to 5.
-        for (int i = 1; i <= lorravelTools.randomInt(1 + WeaponProperties.instance.addXP(), maxnum
-                                                  + WeaponProperties.instance.addXP()); i++) {
+        // The count is drawn once. Both bounds are shifted by addXP, e.g. max 3 with addXP 2 draws
+        // from 3 to 5.
+        int drawn = lorravelTools.randomInt(1 + WeaponProperties.instance.addXP(), maxnum
+                                                  + WeaponProperties.instance.addXP());
+        for (int i = 1; i <= drawn; i++) {
             ObjectPool.instance.GetObjectForType("stationZomby", true, Vector2.zero, 1, true, false, false);
         }
     }

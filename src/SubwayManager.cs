@@ -234,10 +234,12 @@ public class SubwayManager : MonoBehaviour {
 
         subwayText.gameObject.SetActive(false);
 
+        this.hasExplosionLight = false;
         isFlasingGun = false;
         GameVars.instance.ON_THE_SUBWAY = false;
         hideAllEnemyEye();
         subwaySpark.SetActive(false);
+        this.explosionSpark.SetActive(false);
         SUBWAY_OBJECTS.SetActive(false);
         GameVars.instance.NIGH_VISSION_OFF();
 

@@ -607,7 +607,15 @@ librengDuckContainer.SetActive(true);
 			gunUpgrade [i].fireLevel = PlayerPrefs.GetInt (saveFileName + GameVars.instance.saveFileName + "save_firePower_LEVEL" + i);
 
 			// Levels are capped at gunLevel.Length, which is the state where MAX is shown. With 5
-			// entries, a stored 7 becomes 5.
+			// entries, a stored 7 becomes 5. A level never saved reads as 0 and becomes 1.
+			if (gunUpgrade [i].loadLevel < 1) {
+				gunUpgrade [i].loadLevel = 1;
+			}
+
+			if (gunUpgrade [i].fireLevel < 1) {
+				gunUpgrade [i].fireLevel = 1;
+			}
+
 			if (gunUpgrade [i].loadLevel > gunUpgrade [i].gunLevel.Length) {
 				gunUpgrade [i].loadLevel = gunUpgrade [i].gunLevel.Length;
 			}

@@ -45,6 +45,7 @@ public class star : MonoBehaviour {
 	void  OnCollisionEnter2D (Collision2D collision){
 		if (collision.gameObject.tag == "land"){
 			rigidBody.isKinematic=true;
+			rigidBody.velocity=new Vector2(0, 0);
 		}
 	}
 	

@@ -101,8 +101,7 @@ public static class Gameplay {
 		add(Plain("duckConvSur", "duck_convSur"), 300);
 
 		// pickups
-		// One bonus weapon: BonusItem keeps the run's shuffled list of enabled weapons on itself.
-		add(BonusWeapon(), 1);
+		add(BonusWeapon(), 3);
 		add(Pickup("weaponBag", "weaponBag", 1.0f, 0.8f), 2);
 		add(Pickup("weaponBag2", "weaponBag", 1.0f, 0.8f), 2);
 		add(Pickup("smartPhone", "smartPhone", 0.6f, 0.9f), 2);

@@ -146,6 +146,14 @@ public class JourneyTests : Play, IDisposable
 		Assert.True(subway.subwayDarkBlack.activeSelf);
 		Assert.True(Until(() => EyesShown() > 0, 5));
 
+		// An enemy that died before and comes back from the pool shows its eyes too.
+		Enemy back = ObjectPool.instance.GetObjectForType("enemyThief").GetComponent<Enemy>();
+		back.hideEye();   // as its death did
+		back.isDead = true;
+		back.gameObject.SetActive(false);
+		back.gameObject.SetActive(true);
+		Assert.True(back.eye.activeSelf);
+
 		// A shot's flash lights it for a moment and hides the eyes.
 		Do("Duterte.fireGunDown");
 		Assert.True(Until(() => !subway.subwayDarkBlack.activeSelf, 1, 0.02f));
@@ -169,6 +177,17 @@ public class JourneyTests : Play, IDisposable
 		// SUBWAY_FINISH ends the tunnel.
 		Assert.True(Until(() => !g.ON_THE_SUBWAY, 45));
 		Assert.False(subway.SUBWAY_OBJECTS.activeSelf);
+
+		// A blast 0.4 s before a tunnel's end goes dark with it, and the next tunnel's blast lights.
+		Do("SubwayManager.turnOnSubway 2", "wait 1.6");
+		subway.explostionLightVisible();
+		Assert.True(subway.explosionSpark.activeSelf);
+		Do("wait 0.5");
+		Assert.False(subway.explosionSpark.activeSelf);
+		Do("SubwayManager.turnOnSubway 1", "wait 0.5");
+		subway.explostionLightVisible();
+		Assert.True(subway.explosionSpark.activeSelf);
+		Do("wait 1");
 
 		// Left on, night vision drains the battery and turns itself off; then it only warns.
 		Do("GameVars.NIGHT_VISION_ON");

@@ -137,8 +137,13 @@ public class MenuTests : Play
 		output += Do("Manager.genAnotherBonusWeapon", "wait 0.1");
 		BonusItem bonus = (BonusItem)Object.FindObjectOfType(typeof(BonusItem));
 		Assert.NotNull(bonus);
-		Assert.Equal(new int[] { 2, 4, 5, 6 }, Sorted(bonus.unlockWeps.ToArray()));
+		Assert.Equal(new int[] { 2, 4, 5, 6 }, Sorted(BonusItem.unlockWeps.ToArray()));
 		Assert.DoesNotContain("exception", output);
+
+		// A slot whose levels were never saved (one added after the save was made) starts at level 1.
+		System.IO.File.WriteAllLines(prefs, System.Array.FindAll(System.IO.File.ReadAllLines(prefs), l => !l.Contains("_LEVEL13")));
+		StartAtMenuAgain();
+		Assert.Equal(new int[] { 1, 1 }, new int[] { Upgrades.instance.gunUpgrade[13].fireLevel, Upgrades.instance.gunUpgrade[13].loadLevel });
 	}
 
 	[Fact]
@@ -155,6 +160,8 @@ public class MenuTests : Play
 			output += Do("Duterte.fireGunDown", "wait 0.3", "Duterte.fireGunUp", "wait 0.1");
 			int kind = Duterte.instance.kindIndex;
 			if (kind != 1 && (got.Count == 0 || got[got.Count - 1] != kind)) got.Add(kind);
+			// Whichever pooled bonus comes, it shows the weapon it gives.
+			foreach (BonusItem b in (BonusItem[])Object.FindObjectsOfType(typeof(BonusItem))) Assert.True(b.weapons[b.chosen].activeSelf);
 		}
 		Assert.Equal(3, got.Count);
 		Assert.Equal(3, new System.Collections.Generic.HashSet<int>(got).Count);

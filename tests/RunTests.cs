@@ -146,10 +146,36 @@ public class RunTests : Play
 
 		Do("Duterte.setWeaponPropertiesAndEquipWpn 12", "Duterte.fireGunDown", "Duterte.fireGunUp", "wait 1.5");
 		Assert.Equal(WeaponProperties.instance.weapons[12].magazineLoad, Active("mineBomb").Length);
+		// Landed mines rest on the floor.
+		Vector3 at = Active("mineBomb")[0].transform.position;
+		Do("wait 0.5");
+		Assert.Equal(at, Active("mineBomb")[0].transform.position);
 		int before = GameVars.instance.kills;
 		Place("enemyThief", 7f);
 		Assert.True(Until(() => GameVars.instance.kills > before, 6, 0.5f));
 		Assert.True(Active("mineBomb").Length < WeaponProperties.instance.weapons[12].magazineLoad);
+	}
+
+	[Fact]
+	public void EnemyWaves_AreDrawnOnce_FromOneToTheDifficulty()
+	{
+		BoardAlone();
+		GameVars g = GameVars.instance;
+		g.overAllBestStation = 2;   // past the first runs' limits
+		g.maximum_enemyCount = 999;
+		// each kind alike, so that no kind's pool of 20 runs out
+		g.ENEMY_ARRAY = new System.Collections.Generic.List<string> { "generateEnemyKiller", "generateEnemyAdict", "generateEnemyGirl", "generateEnemyPolice", "generateEnemyThief" };
+		int spawned = 0;
+		for (int batch = 0; batch < 20; batch++)
+		{
+			g.meters = 330;   // difficulty 10
+			for (int i = 0; i < 10; i++) g.generateEnemies();
+			Do("wait 1.6");
+			foreach (GameObject e in GameObject.FindGameObjectsWithTag("enemy")) { spawned++; e.GetComponent<Enemy>().poolMe(); }
+			g.enemyCount = 0;
+		}
+		// 200 waves of 1 to 10 make 1100 on average; drawn again at each step they would make 732.
+		Assert.InRange(spawned, 950, 1250);
 	}
 
 	[Fact]

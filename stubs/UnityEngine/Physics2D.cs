@@ -15,7 +15,7 @@ namespace UnityEngine {
 	public class Rigidbody2D : Behaviour {
 		public float mass = 1f;
 		public float gravityScale = 1f;
-		public bool isKinematic;   // kinematic: not moved by gravity, velocity or forces; still detects contacts
+		public bool isKinematic;   // kinematic: not moved by gravity or forces, only by its velocity; still detects contacts
 
 		[NonSerialized] Vector2 m_Velocity;       // state of the simulation: not copied by Instantiate
 		[NonSerialized] float m_AngularVelocity;
@@ -140,11 +140,11 @@ namespace UnityEngine {
 		}
 
 		internal static void Simulate(float dt) {
-			// 1. Move the dynamic bodies.
+			// 1. Move the bodies (kinematic ones by their velocity alone).
 			var moved = new Dictionary<Rigidbody2D, Vector2>(ReferenceEqualityComparer.Instance);
 			foreach (Rigidbody2D rb in Object.FindObjectsOfType(typeof(Rigidbody2D))) {
-				if (rb == null || rb.isKinematic) continue;
-				float g = rb.gravityScale * dt;
+				if (rb == null) continue;
+				float g = rb.isKinematic ? 0f : rb.gravityScale * dt;
 				Vector2 v = new Vector2(rb.velocity.x + gravity.x * g, rb.velocity.y + gravity.y * g);
 				rb.velocity = v;
 				Transform t = rb.transform;
