@@ -100,8 +100,8 @@ public class ConvertionSurvGame : MonoBehaviour {
         skipButton.SetActive(false);
         CancelInvoke("minusTime");
         CancelInvoke("showSkip");
-        // Skip appears after 20 s, which is longer than the 10-second timer, so it only covers
-        // rounds whose leftover survivors never clear.
+        // Skip appears after 20 s. The 10-second timer starts on the first tap, so it may still
+        // be running then; USE_SKIP stops it.
         Invoke("showSkip", 20f);
 
         //number check if may ads
@@ -300,6 +300,8 @@ public class ConvertionSurvGame : MonoBehaviour {
     {
         CancelInvoke("checkItBaby");
         CancelInvoke("showDoneNaScreen");
+        CancelInvoke("minusTime");
+        tapit.SetActive(false);
 
         GameObject[] conv_survs;
         conv_survs = GameObject.FindGameObjectsWithTag("conv_sur");

@@ -298,8 +298,8 @@ public class Enemy : MonoBehaviour {
 	} 
 	
 	/// <summary>
-	/// Pending Invokes outlive deactivation, so all of them are cancelled here to keep stale timers
-	/// from firing after the enemy is pooled and reused.
+	/// Pending Invokes outlive deactivation, so all but resetColor are cancelled here to keep stale
+	/// timers from firing after the enemy is pooled and reused.
 	/// </summary>
 	void OnDisable () {
 		
@@ -317,6 +317,7 @@ public class Enemy : MonoBehaviour {
 		CancelInvoke ( "tanggalFreshness" );
 		CancelInvoke ( "nakapasokNaNgTrenGalingLabas" );
 		CancelInvoke ( "playSoundWagManulak" );
+		CancelInvoke ( "angrySound" );
 		
 	}
 

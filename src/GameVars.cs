@@ -455,7 +455,7 @@ public string stationUnlockWeaponName;
 			}
 		}
 		if(meters<60){
-			if(ZOMBIE_ARRAY.Length>=4){
+			if(ZOMBIE_ARRAY.Length>=3){
 				return;
 			}
 		}

@@ -740,6 +740,7 @@ public class Manager : MonoBehaviour {
     CancelInvoke("nextIntroScene");
     SoundSystem.instance.StopAllSounds();
     introBlack.CrossFadeAlpha(1f,.55f,false);
+    CancelInvoke("gotoMainMenu");
     Invoke("gotoMainMenu",.55f);
   }
 

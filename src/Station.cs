@@ -283,7 +283,8 @@ public class Station : MonoBehaviour {
         int rnd = maxnum - int.Parse(Mathf.Floor((float)(maxnum / 2)).ToString());
         if (rnd <= 3) rnd = 3;
 
-        for (int i = 1; i <= lorravelTools.randomInt(rnd, maxnum); i++) {
+        int survivorsNum = lorravelTools.randomInt(rnd, maxnum);
+        for (int i = 1; i <= survivorsNum; i++) {
             ObjectPool.instance.GetObjectForType("StationSurvivor", true, Vector2.zero, 1, true, false, false);
         }
 

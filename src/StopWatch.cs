@@ -84,9 +84,9 @@ public class StopWatch : MonoBehaviour {
 			sec --;
 		}
 
-		if(sec <= 0){
+		if(sec < 0){
 			min --;
-			sec = 60;
+			sec = 59;
 		}
 
 

@@ -42,6 +42,8 @@ public class SubwayManager : MonoBehaviour {
         base.CancelInvoke("litawEyesEnemy");
         base.CancelInvoke("enableBlack");
         base.CancelInvoke("fadeSubwayText");
+        base.CancelInvoke("fadeInSubwayText");
+        base.CancelInvoke("SUBWAY_FINISH");
         this.hasExplosionLight = false;
         isFlasingGun = false;
         GameVars.instance.ON_THE_SUBWAY = false;

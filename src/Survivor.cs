@@ -47,6 +47,8 @@ public class Survivor : MonoBehaviour{
 
 	private void OnDisable(){
 		CancelInvoke("enableMyCollider");
+		CancelInvoke("remove");
+		CancelInvoke("biglangZomby");
 	}
 
 

@@ -394,8 +394,8 @@ librengDuckContainer.SetActive(true);
 			_label = "MAGAZINE";
 			_currentVal = gunUpgrade [popUpScreenGun.selectedGunIndex].gunLevel [gunUpgrade [popUpScreenGun.selectedGunIndex].loadLevel-1].magazineLoadVal;
 			_plusVal = gunUpgrade [popUpScreenGun.selectedGunIndex].gunLevel [gunUpgrade [popUpScreenGun.selectedGunIndex].loadLevel ].magazineLoadVal - _currentVal;
-			// The shown increase is cut to its first three characters, so 0.25 shows as "+0.2" and
-			// 2.75 as "+2.7".
+			// The shown increase is cut to one decimal, so 0.25 shows as "+0.2" and 12.75 as
+			// "+12.7".
 			break;
 		case 3:
 			_label = "DAMAGE";
@@ -417,8 +417,8 @@ librengDuckContainer.SetActive(true);
 		popUpScreenGun.label.text = _label;
 		popUpScreenGun.currentVal.text = "" + _currentVal;
 		string _nelplus = _plusVal.ToString();
-		if(_nelplus.Length >= 4){
-			_nelplus = _nelplus.Substring(0,3);
+		if(_nelplus.Contains(".") && _nelplus.Length > _nelplus.IndexOf('.') + 2){
+			_nelplus = _nelplus.Substring(0, _nelplus.IndexOf('.') + 2);
 		}
 		SoundSystem.instance.playAudioClip (SoundSystem.instance.soundPopUp, 1, false);
 		popUpScreenGun.plusVal.text = "+" + _nelplus;

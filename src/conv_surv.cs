@@ -97,7 +97,8 @@ public class conv_surv : MonoBehaviour
             minDucksPop = 55;
         }
 
-        for (int i = 0; i <= lorravelTools.randomInt(maxDucksPop, minDucksPop); i++)
+        int ducksPop = lorravelTools.randomInt(maxDucksPop, minDucksPop);
+        for (int i = 0; i <= ducksPop; i++)
         {
             ConvertionSurvGame.instance.addDucks();
             ConvertionSurvGame.instance.playPopDuckSound();

@@ -46,7 +46,7 @@ public class sponsor : MonoBehaviour {
 		if(isOnGame){
 			return;
 		}
-		Invoke("litawLod", 0);
+		litawLod();
 		isOnGame=true;
 		// Loads the scene at build index 1.
 		Application.LoadLevel(1);
