@@ -58,9 +58,17 @@ public class JourneyTests : Play, IDisposable
 
 	static GameObject[] Enemies() { return GameObject.FindGameObjectsWithTag("enemy"); }
 
+	// Noticed the player, or already rushing (a survivor turned zombie rushes without noticing, and
+	// activateAlert leaves it so).
 	static bool Alerted(GameObject enemy)
 	{
-		return (bool)typeof(Enemy).GetField("gatcha", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(enemy.GetComponent<Enemy>());
+		Enemy e = enemy.GetComponent<Enemy>();
+		return Flag(e, "gatcha") || Flag(e, "sugodMgaKapatid");
+	}
+
+	static bool Flag(Enemy e, string name)
+	{
+		return (bool)typeof(Enemy).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(e);
 	}
 
 	static int EyesShown()

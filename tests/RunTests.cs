@@ -134,7 +134,8 @@ public class RunTests : Play
 			int kills = GameVars.instance.kills;
 			for (int i = 0; i < 6; i++) Place("enemyThief", 3.5f + 0.6f * i);
 			Do("wait 0.5", "Duterte.fireGunDown", "Duterte.fireGunUp");
-			Assert.True(Until(() => Active("explotion").Length > 0, 3, 0.5f));
+			// The blast lasts about half a second, so it is looked for every 0.1 s.
+			Assert.True(Until(() => Active("explotion").Length > 0, 3, 0.1f));
 			Assert.True(Active("explotion")[0].transform.position.x < 8.4f);
 			Do("wait 0.2");
 			Assert.True(GameVars.instance.kills > kills);
