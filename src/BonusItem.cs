@@ -55,7 +55,7 @@ public class BonusItem : MonoBehaviour {
 			GameVars.instance.weaponBonusCounter = 0;
 		}
 
-		chosen = (int)(unlockWeps[GameVars.instance.weaponBonusCounter]) - 2;
+		chosen = unlockWeps[GameVars.instance.weaponBonusCounter] - 2;
 
 		// With the upgrade on, the first bonus is forced to sniper and later ones are forced on a
 		// random draw. The minigun check below runs after this and can override it.

@@ -78,7 +78,7 @@ public class CharacterManager : MonoBehaviour {
         // fails.
         PlayerPrefs.SetInt(GameVars.instance.saveFileName + "save_character", CHAR_KIND);
 
-        GameObject gg = Instantiate(mainCharacters[CHAR_KIND].characterGaf) as GameObject;
+        GameObject gg = Instantiate(mainCharacters[CHAR_KIND].characterGaf);
         gg.transform.SetParent(gafParent.transform);
         
         lorravelTools.setGameObjectXY(gg, -1.06f, 1.03f, true);
@@ -130,7 +130,7 @@ public class CharacterManager : MonoBehaviour {
 
         PlayerPrefs.SetInt(GameVars.instance.saveFileName + "save_character", CHAR_KIND);
 
-        GameObject gg = Instantiate(mainCharacters[CHAR_KIND].characterGaf) as GameObject;
+        GameObject gg = Instantiate(mainCharacters[CHAR_KIND].characterGaf);
         gg.transform.SetParent(gafParent.transform);
 
         lorravelTools.setGameObjectXY(gg, -3.14f, -3.45f, true);
@@ -166,7 +166,7 @@ public class CharacterManager : MonoBehaviour {
         PlayerPrefs.SetInt(GameVars.instance.saveFileName + "save_character", CHAR_KIND);
 
         
-        GameObject gg = Instantiate(mainCharacters[CHAR_KIND].characterGaf) as GameObject;
+        GameObject gg = Instantiate(mainCharacters[CHAR_KIND].characterGaf);
         gg.transform.SetParent(gafParent.transform);
 
         lorravelTools.setGameObjectXY(gg, -1.15f, -0.06f, true);

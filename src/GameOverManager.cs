@@ -156,7 +156,7 @@ public class GameOverManager : MonoBehaviour {
         
 
         //lood
-        characterOnTrain = (GameObject)Instantiate(CharacterManager.instance.mainCharacters[CharacterManager.instance.CHAR_KIND].characterGaf);
+        characterOnTrain = Instantiate(CharacterManager.instance.mainCharacters[CharacterManager.instance.CHAR_KIND].characterGaf);
         characterOnTrain.transform.SetParent(containerLoobTrain.transform);
         // The character is drawn on sprite order 9 while it rides inside the train, and on order 3
         // once it has stepped off in labasNa. After each change, reload() has to run for the new

@@ -1836,7 +1836,7 @@ public string stationUnlockWeaponName;
 		Manager.instance.endingScreen.congrats.CrossFadeAlpha(1f,3.3f,false);
 	}
 	void putCharacterOnEndingScreen(){
-		GameObject characterObject = (GameObject)Instantiate(CharacterManager.instance.mainCharacters[0].characterGaf);
+		GameObject characterObject = Instantiate(CharacterManager.instance.mainCharacters[0].characterGaf);
 		characterObject.transform.SetParent(containerEndingScreenCharacter.transform);
 		characterObject.GetComponent<GAFMovieClip>().settings.spriteLayerName = "ENDING";
 		characterObject.GetComponent<GAFMovieClip>().settings.spriteLayerValue = 3;
@@ -1848,7 +1848,7 @@ public string stationUnlockWeaponName;
 		// Character kind 0 shows the main character alone. Other kinds add a second character with
 		// per-kind position and scale.
 		if(CharacterManager.instance.CHAR_KIND !=0){
-			GameObject mother = (GameObject)Instantiate(CharacterManager.instance.mainCharacters[CharacterManager.instance.CHAR_KIND].characterGaf);
+			GameObject mother = Instantiate(CharacterManager.instance.mainCharacters[CharacterManager.instance.CHAR_KIND].characterGaf);
 			mother.transform.SetParent(containerEndingScreenCharacter.transform);
 			mother.GetComponent<GAFMovieClip>().settings.spriteLayerName = "ENDING";
 			mother.GetComponent<GAFMovieClip>().settings.spriteLayerValue = 3;

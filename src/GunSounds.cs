@@ -18,7 +18,7 @@ public class GunSounds : MonoBehaviour {
 	public void throwGrenade(){
 
 		// The spawn point is found by tag on each throw, so a grenadePoint object must exist.
-		GameObject grenadePoint = (GameObject)GameObject.FindGameObjectWithTag("grenadePoint");
+		GameObject grenadePoint = GameObject.FindGameObjectWithTag("grenadePoint");
 
 		ObjectPool.instance.GetObjectForType("grenade", true,
 					   new Vector2(	grenadePoint.transform.position.x, grenadePoint.transform.position.y	),
@@ -43,7 +43,7 @@ public class GunSounds : MonoBehaviour {
 	/// Casings spawn at the handgun pin point; the Uzi variant below looks up its own tag.
 	/// </summary>
 	public void genBulletCup(){
-		GameObject pinPoint = (GameObject)GameObject.FindGameObjectWithTag("bulletPinPoint");
+		GameObject pinPoint = GameObject.FindGameObjectWithTag("bulletPinPoint");
 
 		ObjectPool.instance.GetObjectForType("bullet", true,
 					   new Vector2(	pinPoint.transform.position.x, pinPoint.transform.position.y	),
@@ -51,7 +51,7 @@ public class GunSounds : MonoBehaviour {
 	}
 
 	public void genBulletCupUzi(){
-		GameObject pinPoint = (GameObject)GameObject.FindGameObjectWithTag("bulletPinPointUzi");
+		GameObject pinPoint = GameObject.FindGameObjectWithTag("bulletPinPointUzi");
 
 		ObjectPool.instance.GetObjectForType("bullet", true,
 					   new Vector2(	pinPoint.transform.position.x, pinPoint.transform.position.y	),

@@ -68,7 +68,7 @@ public class ObjectPool : MonoBehaviour {
 			// for the amount to buffer
 			for(int j = 0; j < bufferAmount; j++)
 			{
-				GameObject newObj = Instantiate(objectPrefab) as GameObject;
+				GameObject newObj = Instantiate(objectPrefab);
 				// Drops the "(Clone)" suffix so the name matches the prefab. Both lookup and
 				// PoolObject match only by name.
 				newObj.name = objectPrefab.name;
@@ -129,7 +129,7 @@ public class ObjectPool : MonoBehaviour {
 					// if this objectType is not pooled and we want to create more even not pooled
 					
 					// create a new object of the prefab at index [i] in the objectPrefabs array
-					return Instantiate(objectPrefabs[i]) as GameObject;
+					return Instantiate(objectPrefabs[i]);
 				}
 				// The first name match ends the search, so with duplicate prefab names only the
 				// first entry is ever served.
@@ -176,7 +176,7 @@ public class ObjectPool : MonoBehaviour {
 					// if this objectType is not pooled and we want to create more even not pooled
 					
 					// create a new object of the prefab at index [i] in the objectPrefabs array
-					return Instantiate(objectPrefabs[i]) as GameObject;
+					return Instantiate(objectPrefabs[i]);
 				}
 				break;
 			}

@@ -178,7 +178,7 @@ public class Station : MonoBehaviour {
         if (stage_num != 14) CURRENT_STATION_NUM = stage_num + 1;
 
         //pool survivor
-        GameObject[] survivor = (GameObject.FindGameObjectsWithTag("survivor"));
+        GameObject[] survivor = GameObject.FindGameObjectsWithTag("survivor");
         for (int i = 0; i <= survivor.Length - 1; i++) {
 
             // Only survivors at x 9 or more are returned to the pool; those further left stay in
@@ -202,7 +202,7 @@ public class Station : MonoBehaviour {
 
         // Cancelled first so a repeating zombie spawn from the previous stop never overlaps the
         // new one. An interval of zero or less turns station spawning off.
-        base.CancelInvoke("generateEnemiesOnStation");
+        CancelInvoke("generateEnemiesOnStation");
         // zomby
         if (eachStationProperties[stage_num].intervalZombyGenOnStation > 0 && eachStationProperties[stage_num].hasZombieStation)
             InvokeRepeating("generateEnemiesOnStation", eachStationProperties[stage_num].intervalZombyGenOnStation,
@@ -212,7 +212,7 @@ public class Station : MonoBehaviour {
 
     private void playAngTagalPaZombySound()
     {
-        GameObject[] returnenemy = (GameObject.FindGameObjectsWithTag("enemy"));
+        GameObject[] returnenemy = GameObject.FindGameObjectsWithTag("enemy");
         for (int i = 0; i <= returnenemy.Length - 1; i++) {
             if (returnenemy[i]) {
                 returnenemy[i].GetComponent<Enemy>().playSoundAngTagalPaNgNextStation();
@@ -249,8 +249,8 @@ public class Station : MonoBehaviour {
         // The counter is reset before rescheduling so a new duck burst always spawns the full
         // duckCountStation, one every 0.33 s after a 1 s delay.
         duckGenCount = 0;
-        base.CancelInvoke("genQUack");
-        base.InvokeRepeating("genQUack", 1f, .33f);
+        CancelInvoke("genQUack");
+        InvokeRepeating("genQUack", 1f, .33f);
 
     }
 
@@ -265,7 +265,7 @@ public class Station : MonoBehaviour {
         // Stops once the count reaches duckCountStation; a count of zero or less still spawns one
         // duck before stopping.
         if (this.duckGenCount >= eachStationProperties[stage_num].duckCountStation) {
-            base.CancelInvoke("genQUack");
+            CancelInvoke("genQUack");
         }
     }
 
@@ -280,7 +280,7 @@ public class Station : MonoBehaviour {
         maxnum = eachStationProperties[stage_num].SURVIVOR.survivorMaxGenStation;
         // maxnum / 2 is integer division, so the lower bound is the larger half, e.g. max 7 gives
         // 7 - 3 = 4. It is never below 3, so a max under 3 gives a bound above the max.
-        int rnd = maxnum - int.Parse(Mathf.Floor((float)(maxnum / 2)).ToString());
+        int rnd = maxnum - int.Parse(Mathf.Floor(maxnum / 2).ToString());
         if (rnd <= 3) rnd = 3;
 
         int survivorsNum = lorravelTools.randomInt(rnd, maxnum);
@@ -362,25 +362,25 @@ public class Station : MonoBehaviour {
 
         // All pending timers from a previous run are cancelled before new ones are scheduled, so a
         // replay never inherits an old stop or phone.
-        base.CancelInvoke("generateSmartPhone");
-        base.CancelInvoke("generateEnemiesOnStation");
-        base.CancelInvoke("HINTO_SA_STATION");
-        base.CancelInvoke("generateClownOnCubaoAtFirst");
+        CancelInvoke("generateSmartPhone");
+        CancelInvoke("generateEnemiesOnStation");
+        CancelInvoke("HINTO_SA_STATION");
+        CancelInvoke("generateClownOnCubaoAtFirst");
 
         CHECK_SUBWAY_OR_PHONE_IF_HAS();
 
         // The first stop lands 0 to 7 s after FIRST_HINTO. The announcement goes 7.7 s before it,
         // so a FIRST_HINTO under 7.7 can give a negative delay.
         float rndTime = FIRST_HINTO + lorravelTools.randomDecimal(0f, 7f);
-        base.Invoke("HINTO_SA_STATION", rndTime);
-        base.Invoke("playPaparatingNaSa", rndTime - 7.7f);
+        Invoke("HINTO_SA_STATION", rndTime);
+        Invoke("playPaparatingNaSa", rndTime - 7.7f);
         print("STARTING ON STATION..." + Station.instance.stationNames[stage_num]);
 
         // get train's enemy..
         GameVars.instance.SET_ENEMY_ARRAY();
 
         // phones
-        base.Invoke("PHONE_APEARANCE", 1f);
+        Invoke("PHONE_APEARANCE", 1f);
 
         // Sky slot 0 is the starting sky; the array must hold at least one entry.
         for (int i = 0; i <= sky.Length - 1; i++) sky[i].SetActive(false);
@@ -396,7 +396,7 @@ public class Station : MonoBehaviour {
     void playPaparatingNaSaAndMagbigayan()
     {
         SoundZombyManager.instance.playPaparatingNa();
-        base.Invoke("playMagBigayan", 4.23f);
+        Invoke("playMagBigayan", 4.23f);
     }
 
     void playMagBigayan()
@@ -462,7 +462,7 @@ public class Station : MonoBehaviour {
         }
 
 
-        base.Invoke("generateSmartPhone", phoneGenSeconds);
+        Invoke("generateSmartPhone", phoneGenSeconds);
     }
 
     public void CANCEL_ALL_INVOKES()
@@ -495,21 +495,21 @@ public class Station : MonoBehaviour {
         // scheduled relative to it, 14 s before for zombie stations and 7.7 s otherwise, plus a
         // zombie sound 3 s before.
         float rndTime = eachStationProperties[stage_num].timeBeforeNextStopStation + lorravelTools.randomInt(-5, 7);
-        base.Invoke("HINTO_SA_STATION", rndTime);
+        Invoke("HINTO_SA_STATION", rndTime);
 
         // Reads the next station's entry, so stage_num + 1 must be within eachStationProperties
         // when leaving.
         if (eachStationProperties[stage_num + 1].hasZombieStation) {
-            base.Invoke("playPaparatingNaSaAndMagbigayan", rndTime - 14f);
+            Invoke("playPaparatingNaSaAndMagbigayan", rndTime - 14f);
         }
         else {
-            base.Invoke("playPaparatingNaSa", rndTime - 7.7f);
+            Invoke("playPaparatingNaSa", rndTime - 7.7f);
         }
 
-        base.Invoke("playAngTagalPaZombySound", rndTime - 3f);
+        Invoke("playAngTagalPaZombySound", rndTime - 3f);
 
         // REMOVE THOSE ZOMBIES!! with the given scenarios as such.
-        GameObject[] returnenemy = (GameObject.FindGameObjectsWithTag("enemy"));
+        GameObject[] returnenemy = GameObject.FindGameObjectsWithTag("enemy");
         for (int i = 0; i <= returnenemy.Length - 1; i++) {
             // Enemies at x 9.5 or more are pooled and taken off the enemy count so the count
             // matches what is left on screen.
@@ -522,7 +522,7 @@ public class Station : MonoBehaviour {
         // The stage number only advances in visibleCityBG, 2.5 s after leaving. Until then,
         // stage_num still refers to the station just left, and the sky update below uses that
         // value.
-        base.Invoke("visibleCityBG", 2.5f);
+        Invoke("visibleCityBG", 2.5f);
 
         //upadte sky
         updateSkyColor();
@@ -530,7 +530,7 @@ public class Station : MonoBehaviour {
         //2nd station
         if (CURRENT_STATION_NUM == 2) {
             print("ASA CUBAO");
-            base.Invoke("generateClownOnCubaoAtFirst", lorravelTools.randomDecimal(1.5f, 1.77f));
+            Invoke("generateClownOnCubaoAtFirst", lorravelTools.randomDecimal(1.5f, 1.77f));
         }
 
     }
@@ -604,7 +604,7 @@ public class Station : MonoBehaviour {
         int prevStationNum = stage_num - 1;
         if (prevStationNum <= 0) prevStationNum = 0;
 
-        float rndApeaseTime = 00f;
+        float rndApeaseTime = 0f;
 
         // The delay before the subway grows with the stage, e.g. stage 5 waits 20 to 33 s.
         if (stage_num >= 0) rndApeaseTime = lorravelTools.randomDecimal(5.5f, 21f); // CONSTANT RANDOM 5 to 20 secs
@@ -617,7 +617,7 @@ public class Station : MonoBehaviour {
 
         if (!eachStationProperties[prevStationNum].isRandomSubwayApearance) {
             if (eachStationProperties[prevStationNum].hasSubway) {
-                base.Invoke("gotoSubway", rndApeaseTime);
+                Invoke("gotoSubway", rndApeaseTime);
                 print("HAS  SUBWAY station:" + Station.instance.stationNames[stage_num]);
 
             }
@@ -639,7 +639,7 @@ public class Station : MonoBehaviour {
                 if (GameVars.instance.overAllBestStation >= 8) classicBuild = 5;
                 // randomInt(0, classicBuild) must hit exactly 1 to skip the subway, so higher best
                 // stations skip less often.
-                if (lorravelTools.randomInt(0, classicBuild) != 1) base.Invoke("gotoSubway", rndApeaseTime);
+                if (lorravelTools.randomInt(0, classicBuild) != 1) Invoke("gotoSubway", rndApeaseTime);
             }
         }
 
@@ -685,7 +685,7 @@ public class Station : MonoBehaviour {
     {
 
         cityBG.SetActive(false);
-        base.Invoke("apearStation", 0f);
+        Invoke("apearStation", 0f);
 
     }
 
@@ -740,7 +740,7 @@ public class Station : MonoBehaviour {
         // trainIsOnStop turns true after a fixed 7.2 s.
         lorravelTools.tweenPosition(bgStation, delayTimeOnStationBeforeDoorOpen, -98.35f, bgStation.transform.localPosition.y, 0, "circ", true, true, "none");
 
-        base.Invoke("setToTrueTrainIsOnStop", 7.2f);
+        Invoke("setToTrueTrainIsOnStop", 7.2f);
     }
 
     private void setToTrueTrainIsOnStop()

@@ -27,7 +27,7 @@ public class SubwayManager : MonoBehaviour {
 
         // One tunnel per call; the finish is timed from this call, so calling again before it ends
         // leaves two pending finishes.
-        base.Invoke("SUBWAY_FINISH", (float)subwayLengthInSec);
+        Invoke("SUBWAY_FINISH", subwayLengthInSec);
     }
 
     /// <summary>
@@ -37,13 +37,13 @@ public class SubwayManager : MonoBehaviour {
     {
         // Cancels every subway timer and restores the dark overlay, so no flash or eye reveal
         // fires after the subway is off.
-        base.CancelInvoke("doneExplosion");
-        base.CancelInvoke("showEnemyEye");
-        base.CancelInvoke("litawEyesEnemy");
-        base.CancelInvoke("enableBlack");
-        base.CancelInvoke("fadeSubwayText");
-        base.CancelInvoke("fadeInSubwayText");
-        base.CancelInvoke("SUBWAY_FINISH");
+        CancelInvoke("doneExplosion");
+        CancelInvoke("showEnemyEye");
+        CancelInvoke("litawEyesEnemy");
+        CancelInvoke("enableBlack");
+        CancelInvoke("fadeSubwayText");
+        CancelInvoke("fadeInSubwayText");
+        CancelInvoke("SUBWAY_FINISH");
         this.hasExplosionLight = false;
         isFlasingGun = false;
         GameVars.instance.ON_THE_SUBWAY = false;
@@ -94,8 +94,8 @@ public class SubwayManager : MonoBehaviour {
 
         subwayDarkBlack.SetActive(true);
 
-        base.Invoke("litawEyesEnemy", 1f);
-        base.Invoke("fadeInSubwayText", .77f);
+        Invoke("litawEyesEnemy", 1f);
+        Invoke("fadeInSubwayText", .77f);
 
     }
 
@@ -107,7 +107,7 @@ public class SubwayManager : MonoBehaviour {
         // fades out 5.5 s later.
         subwayText.CrossFadeAlpha(0, 0, false);
         subwayText.CrossFadeAlpha(1, 2.33f, false);
-        base.Invoke("fadeSubwayText", 5.5f);
+        Invoke("fadeSubwayText", 5.5f);
 
     }
 
@@ -121,7 +121,7 @@ public class SubwayManager : MonoBehaviour {
     {
         subwaySpark.SetActive(true);
         // all good zomby shows eyes
-        GameObject[] returnenemy = (GameObject.FindGameObjectsWithTag("enemy"));
+        GameObject[] returnenemy = GameObject.FindGameObjectsWithTag("enemy");
         for (int i = 0; i <= returnenemy.Length - 1; i++) {
             returnenemy[i].GetComponent<Enemy>().ON_SUBWAY();
         }
@@ -154,10 +154,10 @@ public class SubwayManager : MonoBehaviour {
         //handgun flashes longer.
         if (GameVars.instance.isHandgun) {
             // The black overlay returns after 0.12 s for the handgun and 0.05 s otherwise.
-            base.Invoke("enableBlack", .12f);
+            Invoke("enableBlack", .12f);
         }
         else {
-            base.Invoke("enableBlack", .05f);
+            Invoke("enableBlack", .05f);
         }
 
     }
@@ -168,8 +168,8 @@ public class SubwayManager : MonoBehaviour {
         isFlasingGun = false;
         // Rescheduled on every flash so the eyes reappear 0.55 s after the last shot, not after
         // the first.
-        base.CancelInvoke("showEnemyEye");
-        base.Invoke("showEnemyEye", .55f);
+        CancelInvoke("showEnemyEye");
+        Invoke("showEnemyEye", .55f);
         subwayDarkBlack.SetActive(true);
 
     }
@@ -213,15 +213,15 @@ public class SubwayManager : MonoBehaviour {
         explosionSpark.SetActive(true);
         subwaySpark.SetActive(false);
         subwayDarkBlack.SetActive(false);
-        base.Invoke("doneExplosion", 0.55f);
+        Invoke("doneExplosion", 0.55f);
 
     }
 
     private void doneExplosion()
     {
         this.hasExplosionLight = false;
-        base.CancelInvoke("showEnemyEye");
-        base.Invoke("showEnemyEye", 0);
+        CancelInvoke("showEnemyEye");
+        Invoke("showEnemyEye", 0);
         explosionSpark.SetActive(false);
         subwaySpark.SetActive(true);
         subwayDarkBlack.SetActive(true);
@@ -229,10 +229,10 @@ public class SubwayManager : MonoBehaviour {
 
     public void SUBWAY_FINISH()
     {
-        base.CancelInvoke("doneExplosion");
-        base.CancelInvoke("showEnemyEye");
-        base.CancelInvoke("litawEyesEnemy");
-        base.CancelInvoke("enableBlack");
+        CancelInvoke("doneExplosion");
+        CancelInvoke("showEnemyEye");
+        CancelInvoke("litawEyesEnemy");
+        CancelInvoke("enableBlack");
 
         subwayText.gameObject.SetActive(false);
 

@@ -4,7 +4,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>A run from the start program (issue 5) and the player's actions in it (issue 6, jobs 1-5).</summary>
+/// <summary>A run from the start program and the player's actions in it: shooting, the bat, bombs, moving and pickups.</summary>
 public class RunTests : Play
 {
 	// Main menu, then the train is boarded: the run is on, the player walks with the bat.
