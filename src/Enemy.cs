@@ -106,11 +106,6 @@ public class Enemy : MonoBehaviour {
 
 	bool currentlyHitByBaseballBat;
 
-	/// <summary>
-	/// Declared but never read or written in the code shown.
-	/// </summary>
-	static Dictionary<string,int> dr;
-
 
 	void Start () {
 
@@ -180,10 +175,7 @@ public class Enemy : MonoBehaviour {
 		if ( isDead )
 			return;
 
-		if ( GameVars.instance.SON_IS_CALLING ) {
-
-		} else {
-
+		if ( !GameVars.instance.SON_IS_CALLING ) {
 			soundGulat ();
 		}
 

@@ -180,7 +180,6 @@ public string stationUnlockWeaponName;
 	// Use this for initialization
 	void Start () {
 		print("GameVars.cs == starting..");
-		// The stats load later; an existing comment gives the reason.
 		Invoke("loadAllStats",0.1f); //Meron silang variable initialization kaya kelangan inovke talaga
 		if (Manager.instance.IS_IOS)
 		{
@@ -405,9 +404,7 @@ public string stationUnlockWeaponName;
 		}
 		int numberOfWeapons = 0;
 		for(int g=2; g<=WeaponProperties.instance.weapons.Length-1;g++){
-			if(WeaponProperties.instance.weapons[g].isLocked){
-				
-			}else{
+			if(!WeaponProperties.instance.weapons[g].isLocked){
 				numberOfWeapons++;
 			}
 		}
@@ -966,7 +963,7 @@ public string stationUnlockWeaponName;
 		
 		// Only updates the counter while the duck button is visible or the game-over screen is
 		// showing.
-		if(popDucksButton.activeSelf || instance.isOnGameOverScreen){}else{
+		if(!popDucksButton.activeSelf && !instance.isOnGameOverScreen){
 			return;
 		}
 		
@@ -1009,14 +1006,13 @@ public string stationUnlockWeaponName;
 		// gameOverCount has already been incremented by callGameOver, so the first game over
 		// arrives here as 1.
 		bool hasShowAdmobAds = false;
-		int start = gameOverCount;
 		// With setting 1, an interstitial is requested on odd counts (1, 3, 5...) and shown on the
 		// even count that follows (2, 4, 6...), so every show has a request one game earlier.
 		if(Manager.instance.ADMOB_SETTINGS==1){
 			if(gameOverCount >= 1 && (gameOverCount-1) %2==0){
 				adMob.requestInterAds();
 			}
-			if(start >= 2 && (gameOverCount-2)%2==0){
+			if(gameOverCount >= 2 && (gameOverCount-2)%2==0){
 				if(Manager.instance.HAS_INTERNET && Manager.instance.GAME_HAS_ADS){
 					Manager.instance.commercialBreak.SetActive(true);
 				}

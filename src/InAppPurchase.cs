@@ -10,8 +10,6 @@ public class InAppPurchase : MonoBehaviour {
 	public GameObject loadingScreen;
 	public UnityEngine.UI.Text rewardText;
 
-	private static Dictionary<string, int> dn;
-
 	void Start () {
 		_iap = FindObjectOfType<IAP>();
 		if (_iap == null) {

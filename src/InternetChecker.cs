@@ -25,7 +25,7 @@ public class InternetChecker : MonoBehaviour {
 			else {
 				return true;
 			}
-		} catch (IOException Exception) {
+		} catch (IOException) {
 			//  there's no connection 
 			return false;
 		}

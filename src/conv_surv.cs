@@ -11,10 +11,6 @@ public class conv_surv : MonoBehaviour
     bool
         isDone;
 
-
-    public conv_surv()
-    {
-    }
     #endregion
 
     //==============================================================================================================
