@@ -78,16 +78,16 @@ public class CharacterManager : MonoBehaviour {
         // fails.
         PlayerPrefs.SetInt(GameVars.instance.saveFileName + "save_character", CHAR_KIND);
 
-        GameObject gg = Instantiate(mainCharacters[CHAR_KIND].characterGaf);
-        gg.transform.SetParent(gafParent.transform);
+        GameObject newCharacter = Instantiate(mainCharacters[CHAR_KIND].characterGaf);
+        newCharacter.transform.SetParent(gafParent.transform);
         
-        lorravelTools.setGameObjectXY(gg, -1.06f, 1.03f, true);
-        lorravelTools.setScaleXY(gg, 1, 1);
+        lorravelTools.setGameObjectXY(newCharacter, -1.06f, 1.03f, true);
+        lorravelTools.setScaleXY(newCharacter, 1, 1);
 
 
         // myGafSpriteAnim has to be set before SET_FRAMES_LOLA and SET_GAF_ANIM_TRIGGERS, which
         // run against the clip held by Duterte.
-        Duterte.instance.myGafSpriteAnim = gg.GetComponent<GAF.Core.GAFMovieClip>();
+        Duterte.instance.myGafSpriteAnim = newCharacter.GetComponent<GAF.Core.GAFMovieClip>();
 
         Duterte.instance.SET_FRAMES_LOLA();
         Duterte.instance.SET_GAF_ANIM_TRIGGERS();
@@ -98,11 +98,11 @@ public class CharacterManager : MonoBehaviour {
 
         // These references point into the new instance, so they must be refreshed on every switch
         // or they would point at the destroyed one.
-        Duterte.instance.phone = gg.GetComponent<lamangLoob>().phone;
-        Duterte.instance.nightVissionOnFaceAttack = gg.GetComponent<lamangLoob>().nVissionAttack;
-        Duterte.instance.nightVissionOnFaceNormal = gg.GetComponent<lamangLoob>().nVissionNormal;
-        Duterte.instance.ugatAttack = gg.GetComponent<lamangLoob>().ugatAttack;
-        Duterte.instance.ugatNormal = gg.GetComponent<lamangLoob>().ugatNormal;
+        Duterte.instance.phone = newCharacter.GetComponent<lamangLoob>().phone;
+        Duterte.instance.nightVissionOnFaceAttack = newCharacter.GetComponent<lamangLoob>().nVissionAttack;
+        Duterte.instance.nightVissionOnFaceNormal = newCharacter.GetComponent<lamangLoob>().nVissionNormal;
+        Duterte.instance.ugatAttack = newCharacter.GetComponent<lamangLoob>().ugatAttack;
+        Duterte.instance.ugatNormal = newCharacter.GetComponent<lamangLoob>().ugatNormal;
 
         Duterte.instance.myGafSpriteAnim.gotoAnimationByName("idle_pamalo", true);
     }
@@ -130,24 +130,24 @@ public class CharacterManager : MonoBehaviour {
 
         PlayerPrefs.SetInt(GameVars.instance.saveFileName + "save_character", CHAR_KIND);
 
-        GameObject gg = Instantiate(mainCharacters[CHAR_KIND].characterGaf);
-        gg.transform.SetParent(gafParent.transform);
+        GameObject newCharacter = Instantiate(mainCharacters[CHAR_KIND].characterGaf);
+        newCharacter.transform.SetParent(gafParent.transform);
 
-        lorravelTools.setGameObjectXY(gg, -3.14f, -3.45f, true);
-        lorravelTools.setScaleXY(gg, 1, 1);
+        lorravelTools.setGameObjectXY(newCharacter, -3.14f, -3.45f, true);
+        lorravelTools.setScaleXY(newCharacter, 1, 1);
 
-        Duterte.instance.myGafSpriteAnim = gg.GetComponent<GAF.Core.GAFMovieClip>();
+        Duterte.instance.myGafSpriteAnim = newCharacter.GetComponent<GAF.Core.GAFMovieClip>();
 
         Duterte.instance.SET_FRAMES_BOUNCER();
         Duterte.instance.SET_GAF_ANIM_TRIGGERS();
 
         GameVars.instance.duterte.GetComponent<BoxCollider2D>().size = new Vector3(2f, 5.02f, 1);
 
-        Duterte.instance.phone = gg.GetComponent<lamangLoob>().phone;
-        Duterte.instance.nightVissionOnFaceAttack = gg.GetComponent<lamangLoob>().nVissionAttack;
-        Duterte.instance.nightVissionOnFaceNormal = gg.GetComponent<lamangLoob>().nVissionNormal;
-        Duterte.instance.ugatAttack = gg.GetComponent<lamangLoob>().ugatAttack;
-        Duterte.instance.ugatNormal = gg.GetComponent<lamangLoob>().ugatNormal;
+        Duterte.instance.phone = newCharacter.GetComponent<lamangLoob>().phone;
+        Duterte.instance.nightVissionOnFaceAttack = newCharacter.GetComponent<lamangLoob>().nVissionAttack;
+        Duterte.instance.nightVissionOnFaceNormal = newCharacter.GetComponent<lamangLoob>().nVissionNormal;
+        Duterte.instance.ugatAttack = newCharacter.GetComponent<lamangLoob>().ugatAttack;
+        Duterte.instance.ugatNormal = newCharacter.GetComponent<lamangLoob>().ugatNormal;
 
         Duterte.instance.myGafSpriteAnim.gotoAnimationByName("idle_pamalo", true);
     }
@@ -166,24 +166,24 @@ public class CharacterManager : MonoBehaviour {
         PlayerPrefs.SetInt(GameVars.instance.saveFileName + "save_character", CHAR_KIND);
 
         
-        GameObject gg = Instantiate(mainCharacters[CHAR_KIND].characterGaf);
-        gg.transform.SetParent(gafParent.transform);
+        GameObject newCharacter = Instantiate(mainCharacters[CHAR_KIND].characterGaf);
+        newCharacter.transform.SetParent(gafParent.transform);
 
-        lorravelTools.setGameObjectXY(gg, -1.15f, -0.06f, true);
-        lorravelTools.setScaleXY(gg, 1, 1);
+        lorravelTools.setGameObjectXY(newCharacter, -1.15f, -0.06f, true);
+        lorravelTools.setScaleXY(newCharacter, 1, 1);
 
-        Duterte.instance.myGafSpriteAnim = gg.GetComponent<GAF.Core.GAFMovieClip>();
+        Duterte.instance.myGafSpriteAnim = newCharacter.GetComponent<GAF.Core.GAFMovieClip>();
 
         Duterte.instance.SET_FRAMES_MOMMYD();
         Duterte.instance.SET_GAF_ANIM_TRIGGERS();
 
         GameVars.instance.duterte.GetComponent<BoxCollider2D>().size = new Vector3(1.4f, 5.02f, 1);
 
-        Duterte.instance.phone = gg.GetComponent<lamangLoob>().phone;
-        Duterte.instance.nightVissionOnFaceAttack = gg.GetComponent<lamangLoob>().nVissionAttack;
-        Duterte.instance.nightVissionOnFaceNormal = gg.GetComponent<lamangLoob>().nVissionNormal;
-        Duterte.instance.ugatAttack = gg.GetComponent<lamangLoob>().ugatAttack;
-        Duterte.instance.ugatNormal = gg.GetComponent<lamangLoob>().ugatNormal;
+        Duterte.instance.phone = newCharacter.GetComponent<lamangLoob>().phone;
+        Duterte.instance.nightVissionOnFaceAttack = newCharacter.GetComponent<lamangLoob>().nVissionAttack;
+        Duterte.instance.nightVissionOnFaceNormal = newCharacter.GetComponent<lamangLoob>().nVissionNormal;
+        Duterte.instance.ugatAttack = newCharacter.GetComponent<lamangLoob>().ugatAttack;
+        Duterte.instance.ugatNormal = newCharacter.GetComponent<lamangLoob>().ugatNormal;
 
         Duterte.instance.myGafSpriteAnim.gotoAnimationByName("idle_pamalo", true);
     }

@@ -275,19 +275,19 @@ public class ConvertionSurvGame : MonoBehaviour {
         GameObject[] conv_survs;
             conv_survs = GameObject.FindGameObjectsWithTag("conv_sur");
 
-            bool wl = false;
+            bool anySurvivorLeft = false;
 
             for (int i = 0; i <= conv_survs.Length - 1; i++)
             {
                 // The truthiness check skips entries that Unity reports as destroyed.
                 if (conv_survs[i])
                 {
-                    wl = true;
+                    anySurvivorLeft = true;
                 }
             }
 
 
-            if (wl == false)
+            if (anySurvivorLeft == false)
             {
                 CancelInvoke("checkItBaby");
                 // The results screen appears 1.23 s after the last survivor is gone, leaving time

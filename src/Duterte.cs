@@ -1460,17 +1460,17 @@ public class Duterte : MonoBehaviour {
 			return;
 		}
 
-		string j;
+		string capName;
 
 		if (GameVars.instance.isShotgunShell == true) {
-			j = "shotgunShell";
+			capName = "shotgunShell";
 		} else {
-			j = "bullet";
+			capName = "bullet";
 		}
 
 		GameObject wpc = GameVars.instance.weaponPointCap;
 
-		ObjectPool.instance.GetObjectForType (j, true, new Vector2 (wpc.transform.position.x, wpc.transform.position.y)
+		ObjectPool.instance.GetObjectForType (capName, true, new Vector2 (wpc.transform.position.x, wpc.transform.position.y)
 			, 1, false, false, false);
 
 	}

@@ -337,7 +337,7 @@ public class GameOverManager : MonoBehaviour {
 
         for (int j = 0; j < howManyDigit; j++)
         {
-            string digit = howOldAreYou.ToString();
+            string ageDigits = howOldAreYou.ToString();
 
             //first set all this candle digit false
             for (int k = 0; k <= 9; k++)
@@ -352,9 +352,9 @@ public class GameOverManager : MonoBehaviour {
             }
 
             //then set one of them true
-            if (candleDigitObj[howManyDigit - 1].transform.Find("candleNumbers" + (j + 1) + "/candle (" + digit[j] + ")"))
+            if (candleDigitObj[howManyDigit - 1].transform.Find("candleNumbers" + (j + 1) + "/candle (" + ageDigits[j] + ")"))
             {
-                candleDigitObj[howManyDigit - 1].transform.Find("candleNumbers" + (j + 1) + "/candle (" + digit[j] + ")").gameObject.SetActive(true);
+                candleDigitObj[howManyDigit - 1].transform.Find("candleNumbers" + (j + 1) + "/candle (" + ageDigits[j] + ")").gameObject.SetActive(true);
             }
         }//end of for loop goint to display all candles
     }

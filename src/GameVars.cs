@@ -1126,31 +1126,30 @@ public string stationUnlockWeaponName;
 		Manager.instance.phoneUI.SetActive(true);
 		StopWatch.instance.reset();
 		
-		// This local shadows the lengthOfCall field, so the field is not changed here.
-		int lengthOfCall = 0;
+		int countdownMinutes = 0;
 		int bibilisInSeconds = 0;
 		
 		if(Station.instance.stage_num >= 0){
-			lengthOfCall = 0;
+			countdownMinutes = 0;
 			bibilisInSeconds = 30;
 		}
 		if(Station.instance.stage_num >= 3){
-			lengthOfCall = 0;
+			countdownMinutes = 0;
 			bibilisInSeconds = 45;
 		}
 		if(Station.instance.stage_num >= 6){
-			lengthOfCall = 1;
+			countdownMinutes = 1;
 			bibilisInSeconds = 7;
 			switch(lorravelTools.randomInt(1,10)){
 			case 1:
-				lengthOfCall=0;
+				countdownMinutes=0;
 				bibilisInSeconds = 33;
 				break;
 				
 			case 2:
 			case 3:
 			case 4:
-				lengthOfCall=0;
+				countdownMinutes=0;
 				bibilisInSeconds = 50;
 				break;
 				
@@ -1160,23 +1159,23 @@ public string stationUnlockWeaponName;
 			case 8:
 			case 9:
 			case 10:
-				lengthOfCall=1;
+				countdownMinutes=1;
 				bibilisInSeconds = 7;
 				break;
 			}
 		}
 		if(Station.instance.stage_num >= 9){
-			lengthOfCall = 1;
+			countdownMinutes = 1;
 			bibilisInSeconds = 5;
 			switch(lorravelTools.randomInt(1,8)){
 			case 1:
-				lengthOfCall=0;
+				countdownMinutes=0;
 				bibilisInSeconds = 30;
 				break;
 				
 			case 2:
 			case 3:
-				lengthOfCall=0;
+				countdownMinutes=0;
 				bibilisInSeconds = 50;
 				break;
 				
@@ -1185,7 +1184,7 @@ public string stationUnlockWeaponName;
 			case 6:
 			case 7:
 			case 8:
-				lengthOfCall=1;
+				countdownMinutes=1;
 				bibilisInSeconds = 5;
 				break;
 			}
@@ -1193,18 +1192,18 @@ public string stationUnlockWeaponName;
 		if(Station.instance.stage_num >= 11){
 			switch(lorravelTools.randomInt(1,10)){
 			case 1:
-				lengthOfCall=0;
+				countdownMinutes=0;
 				bibilisInSeconds = 10;
 				break;
 
 			case 2:
-				lengthOfCall=0;
+				countdownMinutes=0;
 				bibilisInSeconds = 30;
 				break;
 				
 			case 3:
 			case 4:
-				lengthOfCall=0;
+				countdownMinutes=0;
 				bibilisInSeconds = 50;
 				break;
 				
@@ -1212,20 +1211,20 @@ public string stationUnlockWeaponName;
 			case 6:
 			case 7:
 			case 8:
-				lengthOfCall=1;
+				countdownMinutes=1;
 				bibilisInSeconds = 5;
 				break;
 				
 			case 9:
 			case 10:
-				lengthOfCall=1;
+				countdownMinutes=1;
 				bibilisInSeconds = 10;
 				break;
 			}
 		}
 		
 		
-		StopWatch.instance.StartTimer(bibilisInSeconds, lengthOfCall);
+		StopWatch.instance.StartTimer(bibilisInSeconds, countdownMinutes);
 		
 		Manager.instance.phoneNoteTextUI.SetActive(true);
 		Invoke("disableNoteUiText",2.7f);
@@ -1844,22 +1843,22 @@ public string stationUnlockWeaponName;
 		// Character kind 0 shows the main character alone. Other kinds add a second character with
 		// per-kind position and scale.
 		if(CharacterManager.instance.CHAR_KIND !=0){
-			GameObject mother = Instantiate(CharacterManager.instance.mainCharacters[CharacterManager.instance.CHAR_KIND].characterGaf);
-			mother.transform.SetParent(containerEndingScreenCharacter.transform);
-			mother.GetComponent<GAFMovieClip>().settings.spriteLayerName = "ENDING";
-			mother.GetComponent<GAFMovieClip>().settings.spriteLayerValue = 3;
-			mother.GetComponent<GAFMovieClip>().reload();
-			mother.GetComponent<GAFMovieClip>().gotoAnimationByName("walk_pamalo",true);
-			lorravelTools.setGameObjectXY(mother,10.59f,3.81f);
-			lorravelTools.setScaleXY(mother,-1.168f,1.168f);
+			GameObject secondCharacter = Instantiate(CharacterManager.instance.mainCharacters[CharacterManager.instance.CHAR_KIND].characterGaf);
+			secondCharacter.transform.SetParent(containerEndingScreenCharacter.transform);
+			secondCharacter.GetComponent<GAFMovieClip>().settings.spriteLayerName = "ENDING";
+			secondCharacter.GetComponent<GAFMovieClip>().settings.spriteLayerValue = 3;
+			secondCharacter.GetComponent<GAFMovieClip>().reload();
+			secondCharacter.GetComponent<GAFMovieClip>().gotoAnimationByName("walk_pamalo",true);
+			lorravelTools.setGameObjectXY(secondCharacter,10.59f,3.81f);
+			lorravelTools.setScaleXY(secondCharacter,-1.168f,1.168f);
 			switch(CharacterManager.instance.CHAR_KIND){
 			case 1:
-				lorravelTools.setGameObjectXY(mother,12.35f,4.47f);
-				lorravelTools.setScaleXY(mother,-1.21f,1.21f);
+				lorravelTools.setGameObjectXY(secondCharacter,12.35f,4.47f);
+				lorravelTools.setScaleXY(secondCharacter,-1.21f,1.21f);
 				break;
 			case 2:
-				lorravelTools.setGameObjectXY(mother,16.16f,-0.81f);
-				lorravelTools.setScaleXY(mother,-1.5f,1.5f);
+				lorravelTools.setGameObjectXY(secondCharacter,16.16f,-0.81f);
+				lorravelTools.setScaleXY(secondCharacter,-1.5f,1.5f);
 				break;
 			}
 			

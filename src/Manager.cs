@@ -286,10 +286,10 @@ public class Manager : MonoBehaviour {
 
     // itemUpgrade[3] holds max life per level; currentLevel counts from 1, so level 1 reads index
     // 0. A currentLevel of 0 would index out of range.
-    float hp = Upgrades.instance.itemUpgrade[3].level[Upgrades.instance.itemUpgrade[3].currentLevel - 1].value;   
+    float maxLife = Upgrades.instance.itemUpgrade[3].level[Upgrades.instance.itemUpgrade[3].currentLevel - 1].value;   
     // Life as a fraction of max. Example: life 3 of max 10 gives 0.3, which passes both checks
     // below, so a medkit case and a health bag can both be generated on the same tick.
-    float percLife = Duterte.instance.life / hp;
+    float percLife = Duterte.instance.life / maxLife;
 
     if(percLife <= 0.45f && medicKit_count >= 1 && !Upgrades.instance.itemUpgrade[5].isLock){
       GameVars.instance.generateHealthCase();

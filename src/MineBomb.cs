@@ -24,8 +24,8 @@ public class MineBomb : MonoBehaviour {
 		rigidBody.AddForce(Vector2.up * 150);
 		// Horizontal force is (entry at mineBombCounter + random -10..33) × 1.77; e.g. 100 with
 		// offset 0 gives 177.
-		float curDutePosX =  Duterte.instance.mineBombX[ Duterte.instance.mineBombCounter ];
-		rigidBody.AddForce(Vector2.right * (curDutePosX + lorravelTools.randomInt(-10, 33) )  * 1.77f );
+		float baseForceX =  Duterte.instance.mineBombX[ Duterte.instance.mineBombCounter ];
+		rigidBody.AddForce(Vector2.right * (baseForceX + lorravelTools.randomInt(-10, 33) )  * 1.77f );
 
 		isDone = false;
 

@@ -257,9 +257,9 @@ public class Station : MonoBehaviour {
     private void genQUack()
     {
         duckGenCount++;
-        Vector2 vvv = GameObject.FindGameObjectWithTag("duckGenPoint").transform.position;
-        ObjectPool.instance.GetObjectForType("duckStation", true, new Vector2(vvv.x,
-                       vvv.y), 1, false, false, false);
+        Vector2 duckGenPos = GameObject.FindGameObjectWithTag("duckGenPoint").transform.position;
+        ObjectPool.instance.GetObjectForType("duckStation", true, new Vector2(duckGenPos.x,
+                       duckGenPos.y), 1, false, false, false);
         SoundSystem.instance.playAudioClip(SoundSystem.instance.soundClose, 1f, false);
 
         // Stops once the count reaches duckCountStation; a count of zero or less still spawns one
@@ -280,10 +280,10 @@ public class Station : MonoBehaviour {
         maxnum = eachStationProperties[stage_num].SURVIVOR.survivorMaxGenStation;
         // maxnum / 2 is integer division, so the lower bound is the larger half, e.g. max 7 gives
         // 7 - 3 = 4. It is never below 3, so a max under 3 gives a bound above the max.
-        int rnd = maxnum - int.Parse(Mathf.Floor(maxnum / 2).ToString());
-        if (rnd <= 3) rnd = 3;
+        int minSurvivors = maxnum - int.Parse(Mathf.Floor(maxnum / 2).ToString());
+        if (minSurvivors <= 3) minSurvivors = 3;
 
-        int survivorsNum = lorravelTools.randomInt(rnd, maxnum);
+        int survivorsNum = lorravelTools.randomInt(minSurvivors, maxnum);
         for (int i = 1; i <= survivorsNum; i++) {
             ObjectPool.instance.GetObjectForType("StationSurvivor", true, Vector2.zero, 1, true, false, false);
         }
@@ -436,9 +436,9 @@ public class Station : MonoBehaviour {
         // 13) of a longer 25 to 33 s wait.
         if (stage_num >= 12) {
             phoneGenSeconds = lorravelTools.randomInt(10, 15);
-            int classic = 4;
-            if (instance.stage_num >= 13) classic = 7;
-            if (lorravelTools.randomInt(1, classic) == 1) phoneGenSeconds = lorravelTools.randomInt(25, 33);
+            int longWaitOdds = 4;
+            if (instance.stage_num >= 13) longWaitOdds = 7;
+            if (lorravelTools.randomInt(1, longWaitOdds) == 1) phoneGenSeconds = lorravelTools.randomInt(25, 33);
 
         }
 
@@ -632,14 +632,14 @@ public class Station : MonoBehaviour {
             print("HAS RANDOM SUBWAY:" + Station.instance.stationNames[stage_num]);
             if (eachStationProperties[prevStationNum].rndSbwayOnUnlockStation <= GameVars.instance.overAllBestStation) {
 
-                int classicBuild = 1;
-                if (GameVars.instance.overAllBestStation >= 2) classicBuild = 2;
-                if (GameVars.instance.overAllBestStation >= 4) classicBuild = 3;
-                if (GameVars.instance.overAllBestStation >= 6) classicBuild = 4;
-                if (GameVars.instance.overAllBestStation >= 8) classicBuild = 5;
-                // randomInt(0, classicBuild) must hit exactly 1 to skip the subway, so higher best
+                int subwaySkipOdds = 1;
+                if (GameVars.instance.overAllBestStation >= 2) subwaySkipOdds = 2;
+                if (GameVars.instance.overAllBestStation >= 4) subwaySkipOdds = 3;
+                if (GameVars.instance.overAllBestStation >= 6) subwaySkipOdds = 4;
+                if (GameVars.instance.overAllBestStation >= 8) subwaySkipOdds = 5;
+                // randomInt(0, subwaySkipOdds) must hit exactly 1 to skip the subway, so higher best
                 // stations skip less often.
-                if (lorravelTools.randomInt(0, classicBuild) != 1) Invoke("gotoSubway", rndApeaseTime);
+                if (lorravelTools.randomInt(0, subwaySkipOdds) != 1) Invoke("gotoSubway", rndApeaseTime);
             }
         }
 

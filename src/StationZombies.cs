@@ -64,15 +64,15 @@ public class StationZombies : MonoBehaviour {
 		//---------------------
 		playWalkAnim();
 		//--------------------------------------POSITIONING--------
-		float sa=gameObject.transform.localScale.x;
+		float scaleX=gameObject.transform.localScale.x;
 		switch(leftOrRight){
 			case "left":
-				lorravelTools.setScaleX(gameObject, Mathf.Abs(sa));
+				lorravelTools.setScaleX(gameObject, Mathf.Abs(scaleX));
 				lorravelTools.setGameObjectXY(gameObject, Station.instance.leftSideGenZomby.transform.position.x, Station.instance.leftSideGenZomby.transform.position.y, false);
 				break;
 			case "right":
 				// Negative x scale mirrors the sprite to face left.
-				lorravelTools.setScaleX(gameObject, Mathf.Abs(sa)*-1);
+				lorravelTools.setScaleX(gameObject, Mathf.Abs(scaleX)*-1);
 				randSpeed*=-1;
 				lorravelTools.setGameObjectXY(gameObject, (Station.instance.rightSideGenZomby.transform.position.x), Station.instance.rightSideGenZomby.transform.position.y, false);
 				break;

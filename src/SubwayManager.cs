@@ -62,8 +62,8 @@ public class SubwayManager : MonoBehaviour {
     private void nightVisionOn()
     {
 
-        SpriteRenderer[] arrTexts = FindObjectsOfType(typeof(SpriteRenderer)) as SpriteRenderer[];
-        foreach (SpriteRenderer item in arrTexts)
+        SpriteRenderer[] spriteRenderers = FindObjectsOfType(typeof(SpriteRenderer)) as SpriteRenderer[];
+        foreach (SpriteRenderer item in spriteRenderers)
             item.color = Color.green;
 
     }

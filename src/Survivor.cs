@@ -125,10 +125,10 @@ public class Survivor : MonoBehaviour{
 		lorravelTools.disableEnableColliders2D(false, gameObject);
 
 		//--------------------
-		GameObject[] enemyCount=GameObject.FindGameObjectsWithTag("enemy");
-		GameObject[] survivorCount=GameObject.FindGameObjectsWithTag("survivor");
+		GameObject[] enemies=GameObject.FindGameObjectsWithTag("enemy");
+		GameObject[] survivors=GameObject.FindGameObjectsWithTag("survivor");
 		//--------------------
-		if(enemyCount.Length >= 6 && survivorCount.Length >= 5){
+		if(enemies.Length >= 6 && survivors.Length >= 5){
 			Invoke("biglangZomby", 0.33f);
 		}else{
 			lorravelTools.tweenScale(gameObject, 0.9f, 0.1f, 0.1f, 0, "elastic", false);
@@ -157,17 +157,17 @@ public class Survivor : MonoBehaviour{
 	private void remove (){
 		ObjectPool.instance.PoolObject(gameObject);
 		//--------------------
-		Vector2 u1=new Vector2(myTransform.position.x-1.0f, lorravelTools.randomDecimal(1.86f, 1.9f)+0.2f);
+		Vector2 spawnPos=new Vector2(myTransform.position.x-1.0f, lorravelTools.randomDecimal(1.86f, 1.9f)+0.2f);
 		//--------------------
 		switch(kind){
 			case "normalModeFat":
-				ObjectPool.instance.GetObjectForType("enemyKiller", true, u1, 1, false, false, true);
+				ObjectPool.instance.GetObjectForType("enemyKiller", true, spawnPos, 1, false, false, true);
 				break;
 			case "normalModeGirl":
-				ObjectPool.instance.GetObjectForType("enemyGirl", true, u1, 1, false, false, true);
+				ObjectPool.instance.GetObjectForType("enemyGirl", true, spawnPos, 1, false, false, true);
 				break;
 			case "normalModeZomby1":
-				ObjectPool.instance.GetObjectForType("enemyThief", true, u1, 1, false, false, true);
+				ObjectPool.instance.GetObjectForType("enemyThief", true, spawnPos, 1, false, false, true);
 				break;
 		}
 	}

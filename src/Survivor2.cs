@@ -23,8 +23,8 @@ public class Survivor2 : MonoBehaviour {
 	void  OnEnable (){
 		// An object tagged "survivorGenPoint" must exist when this is enabled. SetParent with
 		// false keeps local values, so the position below is relative to that point.
-		GameObject ga=GameObject.FindGameObjectWithTag("survivorGenPoint");
-		transform.SetParent(ga.transform, false);
+		GameObject genPoint=GameObject.FindGameObjectWithTag("survivorGenPoint");
+		transform.SetParent(genPoint.transform, false);
 		mySpriteAnimation.GetComponent<SpriteRenderer>().sortingLayerName="STATION_BG";
 		//--------------------
 		lorravelTools.setGameObjectXY(gameObject, 1+lorravelTools.randomDecimal(-1.55f, 1.12f), 0.91f, true);

@@ -172,10 +172,10 @@ public class TrainBox : MonoBehaviour {
 			
 			if(GameVars.instance.isUsingMainHandgun==true){
 				Manager.instance.cancelInvokGenAnotherBonusWeapon();
-				GameObject[] b=GameObject.FindGameObjectsWithTag("bonusWeapon");
+				GameObject[] bonusWeapons=GameObject.FindGameObjectsWithTag("bonusWeapon");
 				// Returns every bonus weapon to the pool before generating a new one.
-				for(int p=0;p<=b.Length-1;p++){
-					b[p].GetComponent<BonusItem>().balikSaPool();
+				for(int p=0;p<=bonusWeapons.Length-1;p++){
+					bonusWeapons[p].GetComponent<BonusItem>().balikSaPool();
 				}
 				GameVars.instance.generateBonusWeapon();
 			}

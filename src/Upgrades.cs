@@ -416,12 +416,12 @@ librengDuckContainer.SetActive(true);
 		kindOfUpgradeGun = kindOfUpgrade;
 		popUpScreenGun.label.text = _label;
 		popUpScreenGun.currentVal.text = "" + _currentVal;
-		string _nelplus = _plusVal.ToString();
-		if(_nelplus.Contains(".") && _nelplus.Length > _nelplus.IndexOf('.') + 2){
-			_nelplus = _nelplus.Substring(0, _nelplus.IndexOf('.') + 2);
+		string _plusText = _plusVal.ToString();
+		if(_plusText.Contains(".") && _plusText.Length > _plusText.IndexOf('.') + 2){
+			_plusText = _plusText.Substring(0, _plusText.IndexOf('.') + 2);
 		}
 		SoundSystem.instance.playAudioClip (SoundSystem.instance.soundPopUp, 1, false);
-		popUpScreenGun.plusVal.text = "+" + _nelplus;
+		popUpScreenGun.plusVal.text = "+" + _plusText;
 	}
 
 	public void ENABLE_DISABLE__CHECK_BUTTON(int slotNumber){
@@ -474,8 +474,8 @@ librengDuckContainer.SetActive(true);
 			if (gunUpgrade [i].magCostText) {
 				if (gunUpgrade [i].loadLevel <= gunUpgrade [i].gunLevel.Length - 1) {
 					gunUpgrade [i].magCostText.text = "" + gunUpgrade [i].gunLevel [gunUpgrade [i].loadLevel].costMagazineLoad;
-					int _priceVid1 = gunUpgrade [i].gunLevel [gunUpgrade [i].loadLevel].costMagazineLoad;
-					if (_priceVid1 > Manager.instance.TOTAL_DUCK) {
+					int _magCost = gunUpgrade [i].gunLevel [gunUpgrade [i].loadLevel].costMagazineLoad;
+					if (_magCost > Manager.instance.TOTAL_DUCK) {
 						lorravelTools.changeTextColor (new Color (255, 0, 0, 124), gunUpgrade [i].magCostText);
 					} else {
 						lorravelTools.changeTextColor (new Color (255, 277, 0, 184), gunUpgrade [i].magCostText);
@@ -486,8 +486,8 @@ librengDuckContainer.SetActive(true);
 			if (gunUpgrade [i].fireCostText) {
 				if (gunUpgrade [i].fireLevel <= gunUpgrade [i].gunLevel.Length - 1) {
 					gunUpgrade [i].fireCostText.text = "" + gunUpgrade [i].gunLevel [gunUpgrade [i].fireLevel].costFirePOrRange;
-					int _priceVid2 = gunUpgrade [i].gunLevel [gunUpgrade [i].fireLevel].costFirePOrRange;
-					if (_priceVid2 > Manager.instance.TOTAL_DUCK) {
+					int _fireCost = gunUpgrade [i].gunLevel [gunUpgrade [i].fireLevel].costFirePOrRange;
+					if (_fireCost > Manager.instance.TOTAL_DUCK) {
 						lorravelTools.changeTextColor (new Color (255, 0, 0, 124), gunUpgrade [i].fireCostText);
 					} else {
 						lorravelTools.changeTextColor (new Color (255, 277, 0, 184), gunUpgrade [i].fireCostText);

@@ -70,8 +70,8 @@ public class bombedZomby : MonoBehaviour {
 		ObjectPool.instance.PoolObject(gameObject);
 	}
 	
-	void  OnCollisionEnter2D (Collision2D collider){
-		if(collider.gameObject.tag == "wall"){
+	void  OnCollisionEnter2D (Collision2D collision){
+		if(collision.gameObject.tag == "wall"){
 			SoundSystem.instance.playAudioClip(SoundSystem.instance.soundBounce, 0.55f, false);
 		}
 	}

@@ -5,10 +5,10 @@ public class ellerexIntro : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		float s=2;
+		float slideTime=2;
 		// Slides to x -0.2 over 2 s. The animation starts 0.33 s after the slide ends.
-		lorravelTools.tweenPosition(gameObject, s, -0.2f, gameObject.transform.position.y, 0.12f, "none", true, false, "none");
-		Invoke("playAlong", s+0.33f);
+		lorravelTools.tweenPosition(gameObject, slideTime, -0.2f, gameObject.transform.position.y, 0.12f, "none", true, false, "none");
+		Invoke("playAlong", slideTime+0.33f);
 	}
 	private void playAlong(){
 		character.Play("playAlong");
