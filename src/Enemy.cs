@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Collections.Generic;
 
 /// <summary>
 /// Pooled enemy on the subway train: notices the player, rushes in, bites, and dies from bullets,
